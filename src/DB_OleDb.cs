@@ -59,7 +59,7 @@ namespace D_Manager
                     + "_temp.mdb";
                 // Overwrite is on, so a working copy left by an earlier run is replaced rather
                 // than causing an error.
-                File.Copy(strFilePath, tempFilePath, true);
+                System.IO.File.Copy(strFilePath, tempFilePath, true);
                 odcConnection = new OleDbConnection();
                 odcConnection.ConnectionString
                     = "Provider=Microsoft.Jet.OLEDB.4.0;"
@@ -88,7 +88,7 @@ namespace D_Manager
                 tempFilePath = strFilePath.Remove
                     (strFilePath.LastIndexOf('.'))
                     + "_temp.mdb";
-                File.Copy(strFilePath, tempFilePath, true);
+                System.IO.File.Copy(strFilePath, tempFilePath, true);
                 odcConnection = new OleDbConnection();
                 odcConnection.ConnectionString
                     = ConnectionString + tempFilePath;
@@ -216,7 +216,7 @@ namespace D_Manager
                 dsDataSet.AcceptChanges();
                 // The original is overwritten only after all tables succeed. Any earlier exception
                 // skips this line and leaves the original untouched.
-                File.Copy(tempFilePath,strFilePath,true);
+                System.IO.File.Copy(tempFilePath,strFilePath,true);
                 odcConnection.Close();
             }
             catch (Exception ex)
@@ -240,7 +240,7 @@ namespace D_Manager
         {
             if (odcConnection.State != ConnectionState.Closed)
                 odcConnection.Close();
-            File.Delete(tempFilePath);
+            System.IO.File.Delete(tempFilePath);
         }
     }
 }

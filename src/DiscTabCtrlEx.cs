@@ -1992,7 +1992,7 @@ namespace D_Manager
                 // Titles are centred both ways in the tab bounds.
                 e.Graphics.DrawString(TabName, cfg.TabFont, brush, e.Bounds, sf);
                 // Measuring every tab title is costly, so it runs only when changedTabItemSize is
-                // set. The flag is cleared afterwards, and callers set it again when tab names
+                // set. The flag is cleared here, and callers set it again when tab names
                 // change.
                 if (this.changedTabItemSize)
                 {
@@ -2008,8 +2008,9 @@ namespace D_Manager
                     }
                     // All tabs share one fixed size, set by the widest and tallest title plus 10
                     // pixels of padding. A widest title 83.2 pixels wide gives 84 + 10 = 94.
-                    tb.ItemSize = new Size((int)Math.Ceiling(maxs.Width) + 10, (int)Math.Ceiling(maxs.Height) + 10);
+                    // The flag is cleared before ItemSize is set, since setting it repaints the tabs.
                     this.changedTabItemSize = false;
+                    tb.ItemSize = new Size((int)Math.Ceiling(maxs.Width) + 10, (int)Math.Ceiling(maxs.Height) + 10);
                     // The measuring graphics are disposed only when no exception occurs before
                     // this line.
                     g.Dispose();

@@ -95,7 +95,7 @@ public class LVSort : IComparer
     /// ２つ比較してデフォルトの比較メソッドよりも
     /// 数値が大きい場合は１、小さい場合は−１、等しい場合は0を返す。
     /// </returns>
-    private int CompareString(string str1, string str2)
+    internal static int CompareString(string str1, string str2)
     {
         // Only ASCII digits count as numbers, so full-width digits are compared as ordinary text.
         char[] numbers = new char[] { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9' };

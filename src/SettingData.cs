@@ -378,7 +378,10 @@ namespace D_Manager {
 
 			if (Regex.IsMatch(text, reg))
 			{
-				return Color.FromArgb(this.ToInt(text));
+				// Write stores Color.Empty as 0, so 0 is read back as Color.Empty, not as a
+				// transparent colour that would hide the text.
+				int argb = this.ToInt(text);
+				return (argb == 0) ? Color.Empty : Color.FromArgb(argb);
 			}
 
 			reg = @"^[a-zA-Z]+$";
@@ -1600,7 +1603,7 @@ namespace D_Manager {
 
 			// A missing file is created at once from the defaults, so a later Load finds a
 			// readable file.
-			if (!File.Exists(this.xmlFilePath))
+			if (!System.IO.File.Exists(this.xmlFilePath))
 			{
 				this.Save(this.xmlFilePath);
 			}

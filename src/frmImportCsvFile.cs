@@ -203,7 +203,7 @@ namespace D_Manager
 		        }
 				
 		        //プログレスバーの量も計算
-				string[] arl = File.ReadAllLines(openFileDialog1.FileName);
+				string[] arl = System.IO.File.ReadAllLines(openFileDialog1.FileName);
 				// The first line holds column names, so a file with a header and 10 data rows
 				// gives a maximum of 10.
 				int lineN = arl.GetLength(0)-1;

@@ -491,7 +491,7 @@ namespace D_Manager
 				if (Path[Path.Length - 1] == ' ' || Path[Path.Length - 1] == '　')
 					Path += @"\";
 
-				System.IO.FileAttributes attr = File.GetAttributes(Path);
+				System.IO.FileAttributes attr = System.IO.File.GetAttributes(Path);
 
 				//ディレクトリチェック
 				if ((attr & System.IO.FileAttributes.Directory) == System.IO.FileAttributes.Directory)
@@ -618,7 +618,7 @@ namespace D_Manager
 		/// <param name="Path">ドライブパス</param>
 		/// <param name="Level">掘下げ階層のレベル</param>
 		/// <param name="DiscNumber">ディスク番号</param>
-		private bool DataSet_AddDirectries(long DiscNumber, string Path, int Level)
+		internal bool DataSet_AddDirectries(long DiscNumber, string Path, int Level)
 		{
 			try
 			{
