@@ -447,9 +447,8 @@ namespace D_Manager
                         tn[i].Tag = "検索ワード";
                     }
                     tView.Nodes.AddRange(tn);
-                    // This sort uses the selected tab index, which may not be the tab just added
-                    // at the end.
-                    if (tp.SearchWordSettings.AutoSort) { SortTreeViewNode(TabControl.SelectedIndex, "検索"); }
+                    // The tab just added is sorted, at the end of the tab list.
+                    if (tp.SearchWordSettings.AutoSort) { SortTreeViewNode(targetIndex, "検索"); }
                 }
                 tView.AllowDrop = true;
                 tView.HideSelection = false;
@@ -2089,6 +2088,18 @@ namespace D_Manager
         /// </summary>
         private void RegisterEventToTabPage(TabPage tPage)
         {
+            // tCtrl_Selected was registered first and clears the list, so the discs are listed
+            // after it.
+            this.TabControl.Selected += delegate(object sender, TabControlEventArgs e)
+            {
+                if (e.TabPage != tPage || !"カテゴリ".Equals(tPage.Tag)) { return; }
+                tpData tpD;
+                if (this.cfg.TabPageSettings[tPage.Text].Enabled)
+                    tpD = this.cfg.TabPageSettings[tPage.Text];
+                else
+                    tpD = this.cfg.DefaultTabPageData;
+                if (tpD.PutDiscListWhenCategoryTabClick) { this.SetDiscToListView(tPage.Text, e.TabPageIndex); }
+            };
         }
 
         #region スプリットコンテナーのイベント

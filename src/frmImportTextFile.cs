@@ -978,9 +978,9 @@ namespace D_Manager
             if (cboxCategoryName.Text == "")
             {
                 MessageBox.Show("カテゴリが入力されていません。", "エラー報告", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                // Setting Cancel keeps the dialog open even though btnOK's designer DialogResult
+                // Setting None keeps the dialog open even though btnOK's designer DialogResult
                 // is OK.
-                this.DialogResult = DialogResult.Cancel;
+                this.DialogResult = DialogResult.None;
                 return;
             }
             else

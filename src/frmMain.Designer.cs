@@ -17,6 +17,12 @@ namespace D_Manager
 		{
 			this.toolStrip1 = new System.Windows.Forms.ToolStrip();
 			this.tsbtnSave = new System.Windows.Forms.ToolStripButton();
+			this.tsbtnAddCategory = new System.Windows.Forms.ToolStripButton();
+			this.tsbtnAddSearchWord = new System.Windows.Forms.ToolStripButton();
+			this.tsbtnReadDrive = new System.Windows.Forms.ToolStripButton();
+			this.tsbtnImportTextFile = new System.Windows.Forms.ToolStripButton();
+			this.tsbtnImportCsvFile = new System.Windows.Forms.ToolStripButton();
+			this.tsbtnSettings = new System.Windows.Forms.ToolStripButton();
 			this.statusStrip1 = new System.Windows.Forms.StatusStrip();
 			this.tspBar = new System.Windows.Forms.ToolStripProgressBar();
 			this.tsLabel = new System.Windows.Forms.ToolStripStatusLabel();
@@ -28,7 +34,13 @@ namespace D_Manager
 			// toolStrip1
 			// 
 			this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.tsbtnSave});
+            this.tsbtnSave,
+            this.tsbtnAddCategory,
+            this.tsbtnAddSearchWord,
+            this.tsbtnReadDrive,
+            this.tsbtnImportTextFile,
+            this.tsbtnImportCsvFile,
+            this.tsbtnSettings});
 			this.toolStrip1.Location = new System.Drawing.Point(0, 0);
 			this.toolStrip1.Name = "toolStrip1";
 			this.toolStrip1.Size = new System.Drawing.Size(792, 25);
@@ -42,6 +54,54 @@ namespace D_Manager
 			this.tsbtnSave.Text = "保存";
 			this.tsbtnSave.ToolTipText = "変更をデータベースと設定ファイルに保存します (Ctrl+S)";
 			this.tsbtnSave.Click += new System.EventHandler(this.tsbtnSave_Click);
+			// 
+			// tsbtnAddCategory
+			// 
+			this.tsbtnAddCategory.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+			this.tsbtnAddCategory.Name = "tsbtnAddCategory";
+			this.tsbtnAddCategory.Text = "カテゴリの追加";
+			this.tsbtnAddCategory.ToolTipText = "カテゴリのタブを追加します";
+			this.tsbtnAddCategory.Click += new System.EventHandler(this.tsbtnAddCategory_Click);
+			// 
+			// tsbtnAddSearchWord
+			// 
+			this.tsbtnAddSearchWord.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+			this.tsbtnAddSearchWord.Name = "tsbtnAddSearchWord";
+			this.tsbtnAddSearchWord.Text = "検索ワードの追加";
+			this.tsbtnAddSearchWord.ToolTipText = "検索タブに検索ワードを追加します";
+			this.tsbtnAddSearchWord.Click += new System.EventHandler(this.tsbtnAddSearchWord_Click);
+			// 
+			// tsbtnReadDrive
+			// 
+			this.tsbtnReadDrive.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+			this.tsbtnReadDrive.Name = "tsbtnReadDrive";
+			this.tsbtnReadDrive.Text = "ドライブから読み込み";
+			this.tsbtnReadDrive.ToolTipText = "ドライブを読み込んでディスクを追加します";
+			this.tsbtnReadDrive.Click += new System.EventHandler(this.tsbtnReadDrive_Click);
+			// 
+			// tsbtnImportTextFile
+			// 
+			this.tsbtnImportTextFile.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+			this.tsbtnImportTextFile.Name = "tsbtnImportTextFile";
+			this.tsbtnImportTextFile.Text = "テキスト取り込み";
+			this.tsbtnImportTextFile.ToolTipText = "テキストファイルからディスクとファイルを取り込みます";
+			this.tsbtnImportTextFile.Click += new System.EventHandler(this.tsbtnImportTextFile_Click);
+			// 
+			// tsbtnImportCsvFile
+			// 
+			this.tsbtnImportCsvFile.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+			this.tsbtnImportCsvFile.Name = "tsbtnImportCsvFile";
+			this.tsbtnImportCsvFile.Text = "CSV取り込み";
+			this.tsbtnImportCsvFile.ToolTipText = "CSVファイルからディスクまたはファイルを取り込みます";
+			this.tsbtnImportCsvFile.Click += new System.EventHandler(this.tsbtnImportCsvFile_Click);
+			// 
+			// tsbtnSettings
+			// 
+			this.tsbtnSettings.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+			this.tsbtnSettings.Name = "tsbtnSettings";
+			this.tsbtnSettings.Text = "設定";
+			this.tsbtnSettings.ToolTipText = "設定画面を開きます";
+			this.tsbtnSettings.Click += new System.EventHandler(this.tsbtnSettings_Click);
 			// 
 			// statusStrip1
 			// 
@@ -84,6 +144,7 @@ namespace D_Manager
 			this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
 			this.Text = "D_Manager";
 			this.Load += new System.EventHandler(this.frmMain_Load);
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmMain_FormClosing);
 			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmMain_FormClosed);
 			this.toolStrip1.ResumeLayout(false);
 			this.toolStrip1.PerformLayout();
@@ -95,6 +156,12 @@ namespace D_Manager
 
 		private System.Windows.Forms.ToolStrip toolStrip1;
 		private System.Windows.Forms.ToolStripButton tsbtnSave;
+		private System.Windows.Forms.ToolStripButton tsbtnAddCategory;
+		private System.Windows.Forms.ToolStripButton tsbtnAddSearchWord;
+		private System.Windows.Forms.ToolStripButton tsbtnReadDrive;
+		private System.Windows.Forms.ToolStripButton tsbtnImportTextFile;
+		private System.Windows.Forms.ToolStripButton tsbtnImportCsvFile;
+		private System.Windows.Forms.ToolStripButton tsbtnSettings;
 		private System.Windows.Forms.StatusStrip statusStrip1;
 		private System.Windows.Forms.ToolStripProgressBar tspBar;
 		private System.Windows.Forms.ToolStripStatusLabel tsLabel;

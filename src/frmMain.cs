@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Data;
 using System.IO;
 using System.Windows.Forms;
@@ -51,11 +52,11 @@ namespace D_Manager
 			dtc.InfoLabel = tsLabel;
 			foreach (string name in cfg.TabPageSettings.GetCategoryTabNameList())
 			{
-				AddCategoryTab(name);
+				SetCategoryTab(name);
 			}
 			foreach (DataRow row in tblDisc.Rows)
 			{
-				AddCategoryTab(row["カテゴリ"].ToString());
+				if (!tabControl1.TabPages.ContainsKey(row["カテゴリ"].ToString())) SetCategoryTab(row["カテゴリ"].ToString());
 			}
 			dtc.AddSearchTabPage("検索");
 		}
@@ -63,11 +64,40 @@ namespace D_Manager
 		/// <summary>
 		/// カテゴリタブがなければ追加して、ディスクをツリーに表示する
 		/// </summary>
+		private void SetCategoryTab(string CategoryName)
+		{
+			AddCategoryTab(CategoryName);
+			dtc.SetDiscToTreeView(tabControl1.TabPages.IndexOfKey(CategoryName));
+		}
+
+		/// <summary>
+		/// カテゴリタブがなければ追加する
+		/// </summary>
 		private void AddCategoryTab(string CategoryName)
 		{
 			if (tabControl1.TabPages.ContainsKey(CategoryName)) return;
 			dtc.AddCategoryTabPage(CategoryName);
-			dtc.SetDiscToTreeView(tabControl1.TabPages.IndexOfKey(CategoryName));
+			// タブ名が変わったのでタブの大きさを測り直す
+			dtc.ChangedTabItemSize = true;
+		}
+
+		/// <summary>
+		/// ツリーを設定から読み直す
+		/// </summary>
+		private void RefreshTrees()
+		{
+			for (int i = 0; i < tabControl1.TabCount; i++)
+			{
+				if ("カテゴリ".Equals(tabControl1.TabPages[i].Tag))
+				{
+					dtc.SetDiscToTreeView(i);
+				}
+				else if ("検索".Equals(tabControl1.TabPages[i].Tag))
+				{
+					tvData tv = cfg.TabPageSettings["検索"].TreeViewSettings["検索"];
+					dtc.ChangeFontForTreeView(i, tv.Font, tv.FontColor);
+				}
+			}
 		}
 
 		/// <summary>
@@ -91,6 +121,123 @@ namespace D_Manager
 				fReadDrive.Owner = this;
 				return fReadDrive.DataSet_AddDirectries(DiscNumber, Path, Level);
 			}
+		}
+
+		/// <summary>
+		/// カテゴリの追加
+		/// </summary>
+		private void tsbtnAddCategory_Click(object sender, EventArgs e)
+		{
+			using (frmInputText fInputText = new frmInputText(cfg, "カテゴリの追加"))
+			{
+				if (fInputText.ShowDialog(this) != DialogResult.OK) return;
+				string name = fInputText.InputText;
+				if (name == "" || tabControl1.TabPages.ContainsKey(name)) return;
+				AddCategoryTab(name);
+				tabControl1.SelectedIndex = tabControl1.TabPages.IndexOfKey(name);
+			}
+		}
+
+		/// <summary>
+		/// 検索ワードの追加：ノードはダイアログが検索タブのツリーに追加する
+		/// </summary>
+		private void tsbtnAddSearchWord_Click(object sender, EventArgs e)
+		{
+			ArrayList categories = new ArrayList();
+			categories.Add("全てのカテゴリ");
+			categories.AddRange(cfg.TabPageSettings.GetCategoryTabNameList());
+			ColumnList columns = new ColumnList("ファイル");
+			string[] columnNames = new string[columns.Count];
+			for (int i = 0; i < columns.Count; i++) columnNames[i] = columns[i].ColumnName;
+
+			TreeView tView = dtc.GetTreeView(tabControl1.TabPages.IndexOfKey("検索"));
+			using (frmInputSearchWord fInputSearchWord = new frmInputSearchWord(tView, cfg, (string[])categories.ToArray(typeof(string)), columnNames))
+			{
+				if (fInputSearchWord.ShowDialog(this) != DialogResult.OK) return;
+				cfg.TabPageSettings["検索"].SearchWordSettings.Add(fInputSearchWord.SelectedCategory, fInputSearchWord.SelectedColumn, fInputSearchWord.InputWord);
+			}
+		}
+
+		/// <summary>
+		/// ドライブから読み込み：「続ける」でも追加されるので、結果に関わらず追加分をツリーに反映する
+		/// </summary>
+		private void tsbtnReadDrive_Click(object sender, EventArgs e)
+		{
+			string category = (tabControl1.SelectedTab == null) ? "" : tabControl1.SelectedTab.Text;
+			using (frmReadDrive fReadDrive = new frmReadDrive(db.DataSet, category, cfg))
+			{
+				fReadDrive.ShowDialog(this);
+				if (!fReadDrive.Edited) return;
+				foreach (DataRow row in fReadDrive.AddedList)
+				{
+					AddCategoryTab(row["カテゴリ"].ToString());
+					dtc.AddDiscToTreeView(tabControl1.TabPages.IndexOfKey(row["カテゴリ"].ToString()), row["ディスク番号"].ToString());
+				}
+				EditedData = true;
+			}
+		}
+
+		/// <summary>
+		/// テキストファイルから取り込み
+		/// </summary>
+		private void tsbtnImportTextFile_Click(object sender, EventArgs e)
+		{
+			using (frmImportTextFile fImportTextFile = new frmImportTextFile(db.DataSet, cfg.TabPageSettings.GetCategoryTabNameList()))
+			{
+				if (fImportTextFile.ShowDialog(this) != DialogResult.OK) return;
+				SetCategoryTab(fImportTextFile.DestinationCategory);
+				EditedData = true;
+			}
+		}
+
+		/// <summary>
+		/// CSVファイルから取り込み
+		/// </summary>
+		private void tsbtnImportCsvFile_Click(object sender, EventArgs e)
+		{
+			using (frmImportCsvFile fImportCsvFile = new frmImportCsvFile(db.DataSet))
+			{
+				if (fImportCsvFile.ShowDialog(this) != DialogResult.OK) return;
+				foreach (string name in fImportCsvFile.AddedCategory) AddCategoryTab(name);
+				RefreshTrees();
+				EditedData = true;
+			}
+		}
+
+		/// <summary>
+		/// 設定：OKならタブとツリーに新しい設定を反映する
+		/// </summary>
+		private void tsbtnSettings_Click(object sender, EventArgs e)
+		{
+			using (frmSettings fSettings = new frmSettings(cfg))
+			{
+				if (fSettings.ShowDialog(this) != DialogResult.OK) return;
+				dtc.ChangedTabItemSize = true;
+				tabControl1.Invalidate();
+				RefreshTrees();
+			}
+		}
+
+		/// <summary>
+		/// 終了時：未保存の変更があれば保存するか確認し、ウィンドウの位置と大きさを設定に保存する
+		/// </summary>
+		private void frmMain_FormClosing(object sender, FormClosingEventArgs e)
+		{
+			if (EditedData)
+			{
+				switch (MessageBox.Show("変更が保存されていません。保存しますか？", "終了の確認", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question))
+				{
+					case DialogResult.Yes:
+						tsbtnSave_Click(sender, e);
+						break;
+					case DialogResult.Cancel:
+						e.Cancel = true;
+						return;
+				}
+			}
+			cfg.MainForm_Location = this.Location;
+			cfg.MainForm_Size = this.Size;
+			cfg.Save();
 		}
 
 		private void frmMain_FormClosed(object sender, FormClosedEventArgs e)

@@ -135,6 +135,7 @@ namespace D_Manager
 					lblAddCategory.Visible = true;
 					cboxCategoryList.Visible = true;
 					///カテゴリのタブを追加先の選抜肢に入れる
+					cboxCategoryList.Items.Clear();
 					for (int i = 0; i < cfg.TabPageSettings.Count; i++)
 						if (cfg.TabPageSettings[i].Type == "カテゴリ")
 						cboxCategoryList.Items.Add(cfg.TabPageSettings[i].Name);
@@ -413,8 +414,8 @@ namespace D_Manager
 			{
 				if (fs.ShowDialog(this.Owner) == DialogResult.OK)//設定画面を実行させ、OK なら
 				{
-					// Load is run again to rebuild the drive list. The combo box is not cleared
-					// first, so the category names are added again.
+					// Load is run again to rebuild the drive list. The combo box is cleared there
+					// first, so the category names are not added again.
 					frmReadDrive_Load(sender, e);//ドライブをリロードする
 				}
 			}

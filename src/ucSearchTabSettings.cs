@@ -562,7 +562,7 @@ namespace D_Manager
         //リスト
         private void btnListView_ChangeOddColor_Click(object sender, System.EventArgs e)
         {
-            colorDialog1.Color = data.ListViewSettings["検索"].FontColor;
+            colorDialog1.Color = data.ListViewSettings["検索"].OddRowColor;
             if (colorDialog1.ShowDialog() == DialogResult.OK)
             {
                 lblListView_OddColorSample.BackColor = colorDialog1.Color;
@@ -571,7 +571,7 @@ namespace D_Manager
 
         private void btnListView_ChangeEvenColor_Click(object sender, System.EventArgs e)
         {
-            colorDialog1.Color = data.ListViewSettings["検索"].FontColor;
+            colorDialog1.Color = data.ListViewSettings["検索"].EvenRowColor;
             if (colorDialog1.ShowDialog() == DialogResult.OK)
             {
                 lblListView_EvenColorSample.BackColor = colorDialog1.Color;

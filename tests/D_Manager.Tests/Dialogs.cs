@@ -51,7 +51,10 @@ namespace D_Manager.Tests
                 }
                 else if (handlers.Count > 0)
                 {
-                    handlers.Dequeue()(form);
+                    // Run from the message loop, not from this tick, so that a message box the
+                    // handler causes is answered by a later tick.
+                    Action<Form> handler = handlers.Dequeue();
+                    form.BeginInvoke((MethodInvoker)delegate { handler(form); });
                 }
             }
         }
@@ -59,6 +62,12 @@ namespace D_Manager.Tests
         private static object Field(object target, string name)
         {
             return MessageBoxForm.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+        }
+
+        /// <summary>The control of that name anywhere on the form.</summary>
+        public static T Find<T>(Control root, string name) where T : Control
+        {
+            return (T)root.Controls.Find(name, true)[0];
         }
 
         public void Dispose()
