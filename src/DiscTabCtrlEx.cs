@@ -1370,6 +1370,9 @@ namespace D_Manager
         {
             TreeView tView = GetTreeView(TabControl.SelectedIndex);
             ListView lView = null;
+            // Focus is read before the question, since closing the message box does not give it
+            // back to the tree on every platform.
+            bool treeFocused = tView.Focused;
 
             DialogResult dResult = MessageBox.Show("選択されているディスクを削除してもよろしいですか？", "削除確認", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
             // Only Cancel aborts. Closing the box any other way proceeds.
@@ -1383,7 +1386,7 @@ namespace D_Manager
                 String strColumn = "";
                 tView.BeginUpdate();
                 lView.BeginUpdate();
-                if (tView.SelectedNode != null && tView.Focused)
+                if (tView.SelectedNode != null && treeFocused)
                 {
                     strColumn = tView.SelectedNode.Name;
                     // Deleting from the tree also removes the disc's file rows. The list is
@@ -2146,6 +2149,7 @@ namespace D_Manager
             {
                 // Category trees handle keys, double-click, drag and right-click.
                 tView.KeyDown += new KeyEventHandler(this.tView_KeyDown);
+                tView.KeyUp += new KeyEventHandler(this.tView_KeyUp);
                 tView.NodeMouseDoubleClick += new TreeNodeMouseClickEventHandler(this.tView_NodeMouseDoubleClick);
                 tView.ItemDrag += new ItemDragEventHandler(this.tView_ItemDrag);
                 tView.DragDrop += new DragEventHandler(this.tView_DragDrop);
@@ -2164,6 +2168,7 @@ namespace D_Manager
             {
                 tView.MouseUp += new MouseEventHandler(this.tView_MouseUp);
                 tView.KeyDown += new KeyEventHandler(this.Search_tView_KeyDown);
+                tView.KeyUp += new KeyEventHandler(this.Search_tView_KeyUp);
                 tView.ItemDrag += new ItemDragEventHandler(this.tView_ItemDrag);
                 tView.DragOver += new DragEventHandler(this.tView_DragOver);
                 tView.DragDrop += new DragEventHandler(this.tView_DragDrop);
@@ -2227,26 +2232,30 @@ namespace D_Manager
         {
             try
             {
-                SearchWordSettings sw_sw = cfg.TabPageSettings[this.TabControl.SelectedTab.Text].SearchWordSettings;
-                TreeView tView = GetTreeView(this.TabControl.SelectedIndex);
-                TreeNode tn;
                 switch (e.KeyCode)
                 {
                     case Keys.Delete:
                         検索ワードの削除ToolStripMenuItem_Click(sender, e);
                         break;
-                    case Keys.Up:
-                        // The arrow key loads the neighbour's results before the tree moves the
-                        // selection.
-                        tn = tView.SelectedNode.PrevNode;
-                        if (tn != null)
-                        { this.SetListViewFromSearchWord(tn.Text, sw_sw.OutputNeedle); break; }
-                        break;
-                    case Keys.Down:
-                        tn = tView.SelectedNode.NextNode;
-                        if (tn != null)
-                        { this.SetListViewFromSearchWord(tn.Text, sw_sw.OutputNeedle); break; }
-                        break;
+                }
+            }
+            catch (Exception ex) { MessageBox.Show(ex.Message, "エラー報告", MessageBoxButtons.OK, MessageBoxIcon.Error); }
+        }
+
+        /// <summary>
+        /// 検索リストでキーを離した時のイベント：Up や Down で選んだ検索ワードで検索する
+        /// </summary>
+        private void Search_tView_KeyUp(object sender, KeyEventArgs e)
+        {
+            try
+            {
+                // Some platforms move the selection before KeyDown is raised and others after, so
+                // the arrow keys are handled once the selection has moved.
+                TreeView tView = (TreeView)sender;
+                if ((e.KeyCode == Keys.Up || e.KeyCode == Keys.Down) && tView.SelectedNode != null)
+                {
+                    SearchWordSettings sw_sw = cfg.TabPageSettings[this.TabControl.SelectedTab.Text].SearchWordSettings;
+                    this.SetListViewFromSearchWord(tView.SelectedNode.Text, sw_sw.OutputNeedle);
                 }
             }
             catch (Exception ex) { MessageBox.Show(ex.Message, "エラー報告", MessageBoxButtons.OK, MessageBoxIcon.Error); }
@@ -2392,23 +2401,28 @@ namespace D_Manager
         {
             try
             {
-                TreeView tView = GetTreeView(TabControl.SelectedIndex);
-                TreeNode tn;
                 switch (e.KeyCode)
                 {
                     // Return edits and Delete removes the disc.
                     case Keys.Return: ディスクの編集ToolStripMenuItem_Click(sender, e); break;
-                    case Keys.Up:
-                        // Up or Down loads the neighbouring disc's files.
-                        tn = tView.SelectedNode.PrevNode;
-                        if (tn != null) { SetFilesOfDiscToListView(tn.Name); }
-                        break;
-                    case Keys.Down:
-                        tn = tView.SelectedNode.NextNode;
-                        if (tn != null) { SetFilesOfDiscToListView(tn.Name); }
-                        break;
                     case Keys.Delete: ディスクの削除ToolStripMenuItem_Click(sender, e); break;
                 }
+            }
+            catch (Exception ex) { MessageBox.Show(ex.Message, "エラー報告", MessageBoxButtons.OK, MessageBoxIcon.Error); }
+        }
+
+        /// <summary>
+        /// ツリービューでキーを離した時のイベント：Up や Down で選んだディスクのファイルを表示する
+        /// </summary>
+        private void tView_KeyUp(object sender, KeyEventArgs e)
+        {
+            try
+            {
+                // Some platforms move the selection before KeyDown is raised and others after, so
+                // the arrow keys are handled once the selection has moved.
+                TreeView tView = (TreeView)sender;
+                if ((e.KeyCode == Keys.Up || e.KeyCode == Keys.Down) && tView.SelectedNode != null)
+                { SetFilesOfDiscToListView(tView.SelectedNode.Name); }
             }
             catch (Exception ex) { MessageBox.Show(ex.Message, "エラー報告", MessageBoxButtons.OK, MessageBoxIcon.Error); }
         }

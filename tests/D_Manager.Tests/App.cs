@@ -101,6 +101,9 @@ namespace D_Manager.Tests
         {
             TreeNode node = null;
             foreach (TreeNode n in tView.Nodes) if (n.Text == text) node = n;
+            TabPage page = (TabPage)tView.Parent.Parent.Parent;
+            ((TabControl)page.Parent).SelectedTab = page;
+            Application.DoEvents();
             tView.Focus();
             Raise(tView, "OnMouseUp", new MouseEventArgs(button, 1, node.Bounds.X + 2, node.Bounds.Y + 2, 0));
         }
