@@ -61,7 +61,6 @@ namespace D_Manager
 			this.nudTrackNumber.Name = "nudTrackNumber";
 			this.nudTrackNumber.Size = new System.Drawing.Size(113, 19);
 			this.nudTrackNumber.TabIndex = 1;
-			this.nudTrackNumber.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			// 
 			// lblCategory
 			// 

@@ -31,7 +31,6 @@ namespace D_Manager
 			this.nudNumber.Name = "nudNumber";
 			this.nudNumber.Size = new System.Drawing.Size(170, 19);
 			this.nudNumber.TabIndex = 0;
-			this.nudNumber.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			// 
 			// button1
 			// 
