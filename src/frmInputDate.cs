@@ -12,10 +12,10 @@ namespace D_Manager
 		private DateTimePicker dtpDate;
 		private Button button1;
 
-		/// <summary>選んだ日時（"yyyy/MM/dd HH:mm:ss"）</summary>
+		/// <summary>選んだ日時（"yyyy/MM/dd HH:mm:ss"）。閉じた後でも読めるよう Value から作る</summary>
 		public string DateTime
 		{
-			get { return dtpDate.Text; }
+			get { return dtpDate.Value.ToString(dtpDate.CustomFormat); }
 		}
 
 		private void InitializeComponent() {

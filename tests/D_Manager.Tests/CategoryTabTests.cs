@@ -142,7 +142,7 @@ namespace D_Manager.Tests
             }
         }
 
-        // Job 13: bulk change of the selected files' サイズ, and of the selected discs' カテゴリ.
+        // Job 13: bulk change of the selected files' サイズ and コメント, and of the selected discs' 作成日時 and カテゴリ.
         [Fact]
         public void BulkChange()
         {
@@ -150,6 +150,16 @@ namespace D_Manager.Tests
                 form =>
                 {
                     Dialogs.Find<TextBox>(form, "tboxFileSize").Text = "777";
+                    Dialogs.Find<Button>(form, "button1").PerformClick();
+                },
+                form =>
+                {
+                    Dialogs.Find<TextBox>(form, "textBox1").Text = "一行目\r\n二行目";
+                    Dialogs.Find<Button>(form, "button1").PerformClick();
+                },
+                form =>
+                {
+                    Dialogs.Find<DateTimePicker>(form, "dtpDate").Value = new System.DateTime(2020, 5, 6, 7, 8, 9);
                     Dialogs.Find<Button>(form, "button1").PerformClick();
                 },
                 form =>
@@ -164,8 +174,16 @@ namespace D_Manager.Tests
                 RightClickList(app.List("音楽"));
                 App.ClickMenu(app.Tabs.ListView_SelectedMenuItem, "サイズ");
                 Assert.Equal(new object[] { "777", "777" }, app.Files.Select("ディスク番号=0").Select(r => r["サイズ"]));
+                SelectAll(app.List("音楽"));
+                RightClickList(app.List("音楽"));
+                App.ClickMenu(app.Tabs.ListView_SelectedMenuItem, "コメント");
+                Assert.Equal(new object[] { "一行目\r\n二行目", "一行目\r\n二行目" }, app.Files.Select("ディスク番号=0").Select(r => r["コメント"]));
 
                 app.Select("映画");
+                SelectAll(app.List("映画"));
+                RightClickList(app.List("映画"));
+                App.ClickMenu(app.Tabs.ListView_SelectedMenuItem, "作成日時");
+                Assert.Equal("2020/05/06 07:08:09", app.Discs.Rows.Find(2L)["作成日時"]);
                 SelectAll(app.List("映画"));
                 RightClickList(app.List("映画"));
                 App.ClickMenu(app.Tabs.ListView_SelectedMenuItem, "カテゴリ");
