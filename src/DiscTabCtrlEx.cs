@@ -1404,9 +1404,9 @@ namespace D_Manager
                     this.tspBar.Maximum = itemCount;
                     foreach (ListViewItem Element in lView.SelectedItems)
                     {
-                        // On a disc list, sub-item 0 is the item itself, so its Name is the disc
-                        // number set in SetDiscToListView.
-                        strColumn = Element.SubItems[0].Name;
+                        // On a disc list, the item's Name is the disc number set in
+                        // SetDiscToListView.
+                        strColumn = Element.Name;
                         this.DeleteDiscAndFile(strColumn);
                         this.tspBar.Value += 1;
                     }
@@ -1776,6 +1776,12 @@ namespace D_Manager
                                 if (fInputText.ShowDialog(this.MainForm) == DialogResult.Cancel) { return; }
                                 value = fInputText.InputText;
                             }
+                            // A disc needs a category, whose tab holds it.
+                            if (item.Text == "カテゴリ" && value.Trim() == "")
+                            {
+                                MessageBox.Show("カテゴリが入力されていません。", "エラー報告", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                return;
+                            }
                             break;
                         }
                     case "コメント":
@@ -1829,9 +1835,10 @@ namespace D_Manager
                             DiscNode.Text = dr[0]["ディスク名"].ToString();
                             DiscNode.Tag = dr[0]["トラック番号"];
                             // A bulk change of カテゴリ can name a category that has no tab yet. A tab
-                            // is created first so that the moved disc node has a tree to go into.
+                            // is created first so that the moved disc node has a tree to go into,
+                            // and the tabs are measured again when it is drawn.
                             if (!this.TabControl.TabPages.ContainsKey(dr[0]["カテゴリ"].ToString()))
-                            { this.AddCategoryTabPage(dr[0]["カテゴリ"].ToString()); }
+                            { this.ChangedTabItemSize = true; this.AddCategoryTabPage(dr[0]["カテゴリ"].ToString()); }
                             this.AddTreeNode(DiscNode, dr[0]["カテゴリ"].ToString());
                             this.MainForm.EditedData = true;
                         }
@@ -2101,7 +2108,14 @@ namespace D_Manager
                     tpD = this.cfg.TabPageSettings[tPage.Text];
                 else
                     tpD = this.cfg.DefaultTabPageData;
-                if (tpD.PutDiscListWhenCategoryTabClick) { this.SetDiscToListView(tPage.Text, e.TabPageIndex); }
+                if (tpD.PutDiscListWhenCategoryTabClick)
+                {
+                    this.SetDiscToListView(tPage.Text, e.TabPageIndex);
+                    // Some platforms raise Selected before the page is shown, and a list laid out
+                    // while hidden shows no column header, so it is laid out again once shown.
+                    ListView lView = GetListView(e.TabPageIndex);
+                    this.TabControl.BeginInvoke((MethodInvoker)delegate { lView.BeginUpdate(); lView.EndUpdate(); });
+                }
             };
         }
 

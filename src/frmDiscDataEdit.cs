@@ -65,7 +65,12 @@ namespace D_Manager
 			drDisc["作成日時"] = dtpCreateDate.Text;
 			drDisc["コメント"] = tboxComment.Text;
 			// The caller rebuilds the tree of the row's category, so that category needs its tab.
-			if (!dtc.TabControl.TabPages.ContainsKey(cboxCategory.Text)) dtc.AddCategoryTabPage(cboxCategory.Text);
+			if (!dtc.TabControl.TabPages.ContainsKey(cboxCategory.Text))
+			{
+				// The tabs are measured again when the new tab is drawn.
+				dtc.ChangedTabItemSize = true;
+				dtc.AddCategoryTabPage(cboxCategory.Text);
+			}
 
 			this.DialogResult = DialogResult.OK;
 		}

@@ -107,7 +107,6 @@ namespace D_Manager
             // 
             // btnOK
             // 
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(473, 399);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 23);
@@ -978,9 +977,7 @@ namespace D_Manager
             if (cboxCategoryName.Text == "")
             {
                 MessageBox.Show("カテゴリが入力されていません。", "エラー報告", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                // Setting None keeps the dialog open even though btnOK's designer DialogResult
-                // is OK.
-                this.DialogResult = DialogResult.None;
+                // btnOK has no DialogResult of its own, so the dialog stays open.
                 return;
             }
             else
@@ -992,6 +989,7 @@ namespace D_Manager
 
             InsertRecordAll();
 
+            this.DialogResult = DialogResult.OK;
             this.Close();
         }
 

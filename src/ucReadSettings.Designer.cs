@@ -167,7 +167,6 @@ namespace D_Manager
             this.nudReadSubDirectory.Name = "nudReadSubDirectory";
             this.nudReadSubDirectory.Size = new System.Drawing.Size(44, 19);
             this.nudReadSubDirectory.TabIndex = 1;
-            this.nudReadSubDirectory.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // chkBoxReadSubDirectory
             // 

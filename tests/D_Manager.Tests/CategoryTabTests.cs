@@ -78,6 +78,18 @@ namespace D_Manager.Tests
                 Assert.Empty(app.Discs.Select("ディスク番号=0"));
                 Assert.Empty(app.Files.Select("ディスク番号=0"));
                 Assert.Equal(new[] { "アルバム 2" }, App.Texts(app.Tree("音楽")));
+
+                // From the disc list, with the Delete key.
+                app.Select("映画");
+                ListView discs = app.List("映画");
+                discs.Items[0].Selected = true;
+                discs.Focus();
+                App.Raise(discs, "OnKeyDown", new KeyEventArgs(Keys.Delete));
+                Assert.Equal(2, dialogs.Messages.Count);
+                Assert.Empty(app.Discs.Select("ディスク番号=2"));
+                Assert.Empty(app.Files.Select("ディスク番号=2"));
+                Assert.Empty(app.Tree("映画").Nodes);
+                Assert.Empty(discs.Items);
             }
         }
 
@@ -142,11 +154,11 @@ namespace D_Manager.Tests
             }
         }
 
-        // Job 13: bulk change of the selected files' サイズ and コメント, and of the selected discs' 作成日時 and カテゴリ.
+        // Job 13: bulk change of the selected files' サイズ and コメント, and of the selected discs' 作成日時 and カテゴリ (not an empty one).
         [Fact]
         public void BulkChange()
         {
-            using (new Dialogs(
+            using (Dialogs dialogs = new Dialogs(
                 form =>
                 {
                     Dialogs.Find<TextBox>(form, "tboxFileSize").Text = "777";
@@ -162,6 +174,7 @@ namespace D_Manager.Tests
                     Dialogs.Find<DateTimePicker>(form, "dtpDate").Value = new System.DateTime(2020, 5, 6, 7, 8, 9);
                     Dialogs.Find<Button>(form, "button1").PerformClick();
                 },
+                form => Dialogs.Find<Button>(form, "button1").PerformClick(),
                 form =>
                 {
                     Dialogs.Find<TextBox>(form, "textBox1").Text = "書籍";
@@ -184,6 +197,13 @@ namespace D_Manager.Tests
                 RightClickList(app.List("映画"));
                 App.ClickMenu(app.Tabs.ListView_SelectedMenuItem, "作成日時");
                 Assert.Equal("2020/05/06 07:08:09", app.Discs.Rows.Find(2L)["作成日時"]);
+                // An empty category is refused: the disc stays where it is.
+                SelectAll(app.List("映画"));
+                RightClickList(app.List("映画"));
+                App.ClickMenu(app.Tabs.ListView_SelectedMenuItem, "カテゴリ");
+                Assert.Equal("カテゴリが入力されていません。", dialogs.Messages.Single());
+                Assert.Equal("映画", app.Discs.Rows.Find(2L)["カテゴリ"]);
+                Assert.Equal(3, app.TabControl.TabCount);
                 SelectAll(app.List("映画"));
                 RightClickList(app.List("映画"));
                 App.ClickMenu(app.Tabs.ListView_SelectedMenuItem, "カテゴリ");

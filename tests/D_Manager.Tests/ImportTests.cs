@@ -116,8 +116,15 @@ namespace D_Manager.Tests
             {
                 Dialogs.Find<ComboBox>(form, "cboxCategoryName").Text = "";
                 Dialogs.Find<Button>(form, "btnOK").PerformClick();
-                open = form.Visible;
-                form.DialogResult = DialogResult.Cancel;
+                // Looked at from a timer of the message loop, after a closing dialog would have gone.
+                Timer look = new Timer { Interval = 50 };
+                look.Tick += delegate
+                {
+                    look.Dispose();
+                    open = form.Visible;
+                    form.DialogResult = DialogResult.Cancel;
+                };
+                look.Start();
             }))
             using (App app = new App(App.Sample))
             {

@@ -143,6 +143,28 @@ namespace D_Manager.Tests
             }
         }
 
+        // Job 5: a tab visited again lists its discs under the column header, as the screen shows it.
+        [Fact]
+        public void TabVisitedAgainShowsTheHeader()
+        {
+            using (new Dialogs())
+            using (App app = new App(App.Sample))
+            {
+                app.Select("映画");
+                app.Select("音楽");
+                ListView discs = app.List("音楽");
+                discs.Refresh();
+                Application.DoEvents();
+                using (Bitmap strip = new Bitmap(discs.ClientSize.Width, 1))
+                {
+                    using (Graphics g = Graphics.FromImage(strip))
+                        g.CopyFromScreen(discs.PointToScreen(new Point(0, 8)), Point.Empty, strip.Size);
+                    int background = Enumerable.Range(0, strip.Width).Count(x => strip.GetPixel(x, 0).ToArgb() == discs.BackColor.ToArgb());
+                    Assert.True(background < strip.Width / 2, background + " of " + strip.Width + " pixels are the list's background");
+                }
+            }
+        }
+
         // Job 6: the settings form's pages are saved on OK and the tabs show them.
         [Fact]
         public void SettingsFormSavesAndShows()
