@@ -993,6 +993,19 @@ namespace D_Manager
             { MessageBox.Show(ex.Message, "エラー報告", MessageBoxButtons.OK, MessageBoxIcon.Error); }
         }
 
+        /// <summary>
+        /// ディスクのファイルにディスクの今のディスク名とカテゴリを写す
+        /// </summary>
+        /// <param name="Disc">ディスクの行</param>
+        public void SetDiscDataToFiles(DataRow Disc)
+        {
+            foreach (DataRow file in this.tblFile.Select("ディスク番号=" + Disc["ディスク番号"].ToString()))
+            {
+                file["ディスク名"] = Disc["ディスク名"];
+                file["カテゴリ"] = Disc["カテゴリ"];
+            }
+        }
+
         public void DeleteFile(long DiscNumber, long FileNumber)
         {
             try
@@ -1078,6 +1091,7 @@ namespace D_Manager
                     //トラック番号の割振りが歯抜けになる場合がある
                     trackmax = this.GetTrackNumberMax(To) + 1;
                     dr[i]["カテゴリ"] = To;
+                    this.SetDiscDataToFiles(dr[i]);
                     // The track number is stored as text in the row.
                     dr[i]["トラック番号"] = trackmax.ToString();
                     tn[i] = new TreeNode();
@@ -1829,6 +1843,7 @@ namespace D_Manager
                             // must therefore match a column of the target table exactly, for
                             // example "カテゴリ" in the disc table.
                             dr[0][item.Text] = value;
+                            this.SetDiscDataToFiles(dr[0]);
                             this.DeleteDiscNode(TabControl.SelectedIndex, disknumber);
                             TreeNode DiscNode = new TreeNode();
                             DiscNode.Name = disknumber;
@@ -2365,6 +2380,7 @@ namespace D_Manager
                             if (dr[0]["カテゴリ"].Equals(tab.Text)) { return; }
                             // The category is set to the selected tab.
                             if (dr[0]["カテゴリ"] != null) { dr[0]["カテゴリ"] = TabControl.SelectedTab.Text; }
+                            this.SetDiscDataToFiles(dr[0]);
                         }
                         //カテゴリタブページのディスクリストを更新
                         for (int i = 0; i < TabControl.TabPages.Count; i++)

@@ -64,6 +64,7 @@ namespace D_Manager
 			drDisc["カテゴリ"] = cboxCategory.Text;
 			drDisc["作成日時"] = dtpCreateDate.Text;
 			drDisc["コメント"] = tboxComment.Text;
+			dtc.SetDiscDataToFiles(drDisc);
 			// The caller rebuilds the tree of the row's category, so that category needs its tab.
 			if (!dtc.TabControl.TabPages.ContainsKey(cboxCategory.Text))
 			{

@@ -475,8 +475,10 @@ namespace D_Manager
 						// Single quotes are doubled so a disc number containing a quote does not
 						// break the Select filter expression.
 						DataRow[] _dr = tblDisc.Select("ディスク番号='" + skey[0].Replace("'", "''") + "'");
-						if (_dr.GetLength(0) > 0)
+						if (_dr.GetLength(0) > 0) {
 							r["ディスク名"] = _dr[0]["ディスク名"];
+							r["カテゴリ"] = _dr[0]["カテゴリ"];
+						}
 					}
 					if (lView.Columns["ファイル番号"] != null) {
 						skey[1] = lvi.SubItems[lView.Columns["ファイル番号"].Index].Text;

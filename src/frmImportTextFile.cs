@@ -791,6 +791,7 @@ namespace D_Manager
                             // this tab.
                             dr["ディスク番号"] = curDisc;
                             dr["ファイル番号"] = curFile;
+                            dr["カテゴリ"] = curCategory;
                             dr["ファイル名"] = curFileName;
                             dr["種類"] = GetFileExt(curFileName);
                             dr["タグ"] = FileTags;

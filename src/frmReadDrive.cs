@@ -667,6 +667,7 @@ namespace D_Manager
 								// new-disc path that row is added before this method is called, so
 								// Select finds it.
 								dRow["ディスク名"] = dRows[0]["ディスク名"];
+								dRow["カテゴリ"] = dRows[0]["カテゴリ"];
 								dRow["ディスク番号"] = DiscNumber;
 								dRow["ファイル番号"] = addDiscNum;
 

@@ -208,6 +208,7 @@ namespace D_Manager.Tests
                 RightClickList(app.List("映画"));
                 App.ClickMenu(app.Tabs.ListView_SelectedMenuItem, "カテゴリ");
                 Assert.Equal("書籍", app.Discs.Rows.Find(2L)["カテゴリ"]);
+                Assert.Equal("書籍", app.Files.Rows.Find(new object[] { 2L, 0L })["カテゴリ"]);
                 Assert.Empty(app.Tree("映画").Nodes);
                 Assert.Equal(new[] { "映画 1" }, App.Texts(app.Tree("書籍")));
                 Assert.True(app.Form.EditedData);
@@ -262,6 +263,7 @@ namespace D_Manager.Tests
                 App.Raise(app.Tree("映画"), "OnDragDrop", new DragEventArgs(new DataObject(node), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move));
                 Assert.Equal("\"アルバム 1\" を\"映画\"カテゴリに移動させますか？", dialogs.Messages.Single());
                 Assert.Equal("映画", app.Discs.Rows.Find(0L)["カテゴリ"]);
+                Assert.Equal(new object[] { "映画", "映画" }, app.Files.Select("ディスク番号=0").Select(r => r["カテゴリ"]));
                 Assert.Equal(new[] { "アルバム 1", "映画 1" }, App.Texts(app.Tree("映画")));
                 Assert.Equal(new[] { "アルバム 2" }, App.Texts(app.Tree("音楽")));
 
@@ -274,6 +276,7 @@ namespace D_Manager.Tests
                 app.Select("映画");
                 App.Raise(app.Tree("映画"), "OnDragDrop", new DragEventArgs(new DataObject(discs.Items[0]), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move));
                 Assert.Equal("映画", app.Discs.Rows.Find(1L)["カテゴリ"]);
+                Assert.Equal("映画", app.Files.Rows.Find(new object[] { 1L, 0L })["カテゴリ"]);
                 Assert.Empty(app.Tree("音楽").Nodes);
                 Assert.Equal(3, app.Tree("映画").Nodes.Count);
             }

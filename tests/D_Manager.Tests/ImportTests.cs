@@ -44,6 +44,7 @@ namespace D_Manager.Tests
                 Assert.Equal(new[] { "映画 1", "映画 2" }, App.Texts(app.Tree("映画")));
                 Assert.Equal(new[] { "a [tag].txt", "sub" }, app.Files.Select("ディスク番号=3").Select(r => r["ファイル名"].ToString()).OrderBy(n => n));
                 Assert.Equal("tag", app.Files.Select("ディスク番号=3 AND ファイル名='a [tag].txt'")[0]["タグ"]);
+                Assert.Equal(new object[] { "映画", "映画" }, app.Files.Select("ディスク番号=3").Select(r => r["カテゴリ"]));
                 Assert.True(app.Form.EditedData);
             }
         }
@@ -159,6 +160,7 @@ namespace D_Manager.Tests
                 Assert.Equal("カテゴリ", app.TabControl.TabPages["書籍"].Tag);
                 app.Click("tsbtnImportCsvFile");
                 Assert.Equal("chapter1.pdf", app.Files.Rows.Find(new object[] { 10L, 0L })["ファイル名"]);
+                Assert.Equal("書籍", app.Files.Rows.Find(new object[] { 10L, 0L })["カテゴリ"]);
                 Assert.Null(app.Files.Rows.Find(new object[] { 99L, 0L }));
                 Assert.StartsWith("\"lost.pdf\"が属するディスクが未登録です。", dialogs.Messages[0]);
                 Assert.True(app.Form.EditedData);

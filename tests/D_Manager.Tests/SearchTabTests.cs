@@ -127,6 +127,46 @@ namespace D_Manager.Tests
             }
         }
 
+        // Files that come in by a text import are found by a word for their new category.
+        [Fact]
+        public void ImportedFilesAreFoundInTheirCategory()
+        {
+            string text = System.IO.Path.Combine(Catalogue.NewFolder(), "list.txt");
+            System.IO.File.WriteAllText(text, "ディスク 1\nsong1 [live].mp3\n", System.Text.Encoding.UTF8);
+            using (new Dialogs(form =>
+            {
+                Dialogs.Find<ComboBox>(form, "cboxCategoryName").Text = "テキスト取込";
+                App.Call(form, "ReadTxtFileAndSetList", text);
+                Dialogs.Find<Button>(form, "btnOK").PerformClick();
+            }))
+            using (App app = WithWords("テキスト取込|ファイル名|song"))
+            {
+                app.Click("tsbtnImportTextFile");
+                App.ClickNode(app.Tree("検索"), "テキスト取込> ファイル名> song");
+                Assert.Equal(new[] { "song1 [live].mp3" }, FoundFiles(app.List("検索")));
+            }
+        }
+
+        // A disc edited into another category, under a new name, has its files found there under that name.
+        [Fact]
+        public void EditedDiscsFilesAreFoundInTheNewCategory()
+        {
+            using (new Dialogs(form =>
+            {
+                Dialogs.Find<TextBox>(form, "tboxDiscName").Text = "名盤";
+                Dialogs.Find<ComboBox>(form, "cboxCategory").Text = "映画";
+                Dialogs.Find<Button>(form, "btnOK").PerformClick();
+            }))
+            using (App app = WithWords("映画|ファイル名|mp3"))
+            {
+                App.ClickNode(app.Tree("音楽"), "アルバム 1", MouseButtons.Right);
+                App.ClickMenu(app.Tabs.TreeView_SelectedDiscNodeMenu, "ディスクを編集する...");
+                App.ClickNode(app.Tree("検索"), "映画> ファイル名> mp3");
+                Assert.Equal(new[] { "other.mp3", "song [live].mp3" }, FoundFiles(app.List("検索")));
+                Assert.Equal(new[] { "名盤", "名盤" }, App.Texts(app.List("検索")));
+            }
+        }
+
         // A search word of blanks is refused with a message, and so is a column the file table lacks.
         [Fact]
         public void SearchMistakesAreReported()
