@@ -52,8 +52,8 @@ namespace D_Manager
             {
                 strFilePath = FilePath;
                 // The working copy sits next to the original, so "C:\data\a.mdb" becomes
-                // "C:\data\a_temp.mdb". A path with no '.' makes Remove throw. The error is caught
-                // below, and the object is left without a connection string.
+                // "C:\data\a_temp.mdb". A path with no '.' makes Remove throw. The error is shown
+                // below and thrown on to the caller.
                 tempFilePath = strFilePath.Remove
                     (strFilePath.LastIndexOf('.'))
                     + "_temp.mdb";
@@ -76,6 +76,8 @@ namespace D_Manager
                 MessageBox.Show("DB_OleDbコンストラクでエラーがありました。"
                     + "\r\n\r\n" + ex.Message, "エラー報告",
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
+                // 接続のない半端なオブジェクトを呼び出し元に渡さない
+                throw;
             }
         }
         public DB_OleDb(string FilePath, string ConnectionString,
@@ -95,12 +97,17 @@ namespace D_Manager
                 FillDataSet(DataSetName, Query);
                 odcCommand = new OleDbCommand();
                 odcCommand.Connection = odcConnection;
+                //ステータスバー
+                if (Bar != null) tspBar = Bar;
+                if (Label != null) tspLabel = Label;
             }
             catch (Exception ex)
             {
                 MessageBox.Show("DB_OleDbコンストラクでエラーがありました。"
                     + "\r\n\r\n" + ex.Message, "エラー報告",
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
+                // 接続のない半端なオブジェクトを呼び出し元に渡さない
+                throw;
             }
         }
         /// <summary>
@@ -182,12 +189,13 @@ namespace D_Manager
                     instCMD = new OleDbCommand();
                     instCMD.Connection = odcConnection;
                     instCMD.CommandText = strSql;
-                    //パラメータを順に設定する。
-                    for (int i = 0; i < dt.Columns.Count; i++)
+                    //パラメータを順に設定する。OLE DB は位置で結び付けるので、WHERE 句のキーの列だけを同じ順に
+                    DataColumn[] keyColumns = (dt.PrimaryKey.Length > 0) ? dt.PrimaryKey : new DataColumn[] { dt.Columns[0] };
+                    for (int i = 0; i < keyColumns.Length; i++)
                     {
                         instParm = new OleDbParameter();
-                        instParm.SourceColumn = dt.Columns[i].ColumnName;
-                        instParm.ParameterName = "@" + dt.Columns[i].ColumnName;
+                        instParm.SourceColumn = keyColumns[i].ColumnName;
+                        instParm.ParameterName = "@" + keyColumns[i].ColumnName;
                         instCMD.Parameters.Add(instParm);
                     }
                     oddAdapter.DeleteCommand = instCMD;

@@ -188,8 +188,8 @@ namespace D_Manager
                 }
             }
 
-            // When no entry has that name, this call runs instead of the replacement above.
-            this.Add(settingName);
+            // When no entry has that name, the given settings are appended.
+            this.Add(fsData);
         }
 
 

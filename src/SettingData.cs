@@ -747,7 +747,7 @@ namespace D_Manager {
 																		#endregion
 																		#region 検索ワード
 																		case "検索ワード":
-																			SearchWordSettings sws = new SearchWordSettings();
+																			SearchWordSettings sws = tp.SearchWordSettings;
 
 																			foreach (XmlNode sws1 in xn4)
 																			{
@@ -995,8 +995,10 @@ namespace D_Manager {
 				}
 				return true;
 			}
-			catch (Exception)
+			catch (Exception e)
 			{
+				MessageBox.Show(e.Message, "エラー",
+					MessageBoxButtons.OK, MessageBoxIcon.Error);
 
 				return false;
 			}
@@ -1009,6 +1011,8 @@ namespace D_Manager {
 		/// <param name="FilePath">XMLファイルのパス</param>
 		private bool Write(string FilePath)
 		{
+			XmlWriter xw = null;
+			bool defaultInserted = false;
 			try
 			{
 				#region フィールドの初期化
@@ -1026,7 +1030,7 @@ namespace D_Manager {
 				settings.Indent = true;
 				settings.IndentChars = ("\t");
 
-				XmlWriter xw = XmlWriter.Create(FilePath, settings);
+				xw = XmlWriter.Create(FilePath, settings);
 
 				xw.WriteStartElement("設定");
 				#endregion
@@ -1173,6 +1177,7 @@ namespace D_Manager {
 
 				// デフォルトのタブページを挿入
 				tpSettings.Insert(0, this.defaultTabPageData);
+				defaultInserted = true;
 
 				// タブページの設定
 				for (int i = 0; i < this.tpSettings.Count; i++)
@@ -1435,16 +1440,6 @@ namespace D_Manager {
 				}
 				xw.WriteEndElement();
 
-				// Closing flushes and releases the file. On an exception before this point the
-				// writer is never closed, so the file can be left incomplete and locked.
-				xw.Close();
-
-				// Undoes the insertion above so the in-memory tab list again holds only the
-				// non-default tabs. This runs only when every write succeeded; if an exception is
-				// thrown earlier, the default entry stays in the list and a later save would write
-				// it twice.
-				tpSettings.RemoveAt("デフォルト");
-
 				#endregion
 
 				return true;
@@ -1457,6 +1452,16 @@ namespace D_Manager {
 					MessageBoxButtons.OK, MessageBoxIcon.Error);
 
 				return false;
+			}
+			finally
+			{
+				// Closing flushes and releases the file, on an exception too.
+				if (xw != null) xw.Close();
+
+				// Undoes the insertion above so the in-memory tab list again holds only the
+				// non-default tabs, also when the write failed, so a later save does not write it
+				// twice.
+				if (defaultInserted) tpSettings.RemoveAt("デフォルト");
 			}
 		}
 
@@ -1621,11 +1626,10 @@ namespace D_Manager {
 					return;
 				}
 
-				// When reading fails, for example because the file is malformed or missing, the
-				// current in-memory values, defaults included, are written over the file and read
-				// back. Values already parsed before the failure are kept, and the read-back
-				// appends the folder and extension lists a second time.
-				if (!this.Read(this.xmlFilePath))
+				// When the file is missing, the current in-memory values, defaults included, are
+				// written to it and read back. A file that exists but cannot be read is reported by
+				// Read and not overwritten here.
+				if (!this.Read(this.xmlFilePath) && !System.IO.File.Exists(this.xmlFilePath))
 				{
 					this.Write(this.xmlFilePath);
 					this.Read(this.xmlFilePath);

@@ -39,7 +39,16 @@ namespace D_Manager
 			{
 				cfg.DatabaseFilePath = Path.Combine(Application.StartupPath, "D_Manager.mdb");
 			}
-			db = new DB_OleDb(cfg.DatabaseFilePath, "ディスク", "SELECT * FROM [ディスク]", tspBar, tsLabel);
+			try
+			{
+				db = new DB_OleDb(cfg.DatabaseFilePath, "ディスク", "SELECT * FROM [ディスク]", tspBar, tsLabel);
+			}
+			catch (Exception)
+			{
+				// エラーは DB_OleDb が表示済み。データベースなしでは続けられない
+				this.Close();
+				return;
+			}
 			db.FillDataSet("ファイル", "SELECT * FROM [ファイル]");
 			DataTable tblDisc = db.DataSet.Tables["ディスク"];
 			DataTable tblFile = db.DataSet.Tables["ファイル"];
@@ -243,7 +252,7 @@ namespace D_Manager
 		private void frmMain_FormClosed(object sender, FormClosedEventArgs e)
 		{
 			// 作業用のコピーを削除する
-			db.Close();
+			if (db != null) db.Close();
 		}
 	}
 }

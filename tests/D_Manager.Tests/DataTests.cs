@@ -1,6 +1,7 @@
 using System.Data;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -58,6 +59,28 @@ namespace D_Manager.Tests
                 Assert.Equal("a.mp3", file.Rows.Find(new object[] { 0L, 0L })["ファイル名"]);
                 Assert.Equal("d.avi", file.Rows.Find(new object[] { 2L, 0L })["ファイル名"]);
                 again.Close();
+
+                // The constructor that takes a connection string reports its progress on the strip too.
+                DB_OleDb third = new DB_OleDb(path, "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=", "ディスク", "SELECT * FROM [ディスク]",
+                    (ToolStripProgressBar)strip.Items[0], (ToolStripStatusLabel)strip.Items[1]);
+                third.DataSet.Tables["ディスク"].Rows[0]["コメント"] = "三度目";
+                third.UpdateDB();
+                third.Close();
+                Assert.Equal("三度目", Catalogue.Scalar(path, "SELECT [コメント] FROM [ディスク] WHERE [ディスク番号]=0"));
+                Assert.Empty(dialogs.Messages);
+            }
+        }
+
+        // A catalogue that cannot be opened is reported, and the caller gets no half-built object.
+        [Fact]
+        public void MissingCatalogueIsReported()
+        {
+            using (Dialogs dialogs = new Dialogs())
+            using (StatusStrip strip = new StatusStrip())
+            {
+                string path = Path.Combine(Catalogue.NewFolder(), "none.mdb");
+                Assert.Throws<FileNotFoundException>(() => Open(path, strip));
+                Assert.StartsWith("DB_OleDbコンストラクでエラーがありました。", dialogs.Messages.Single());
             }
         }
     }

@@ -86,6 +86,40 @@ namespace D_Manager.Tests
             }
         }
 
+        // A settings file that cannot be read is reported and kept; a failed save closes the file and leaves the tab list
+        // as it was; a search-word block inside a tree view gives the tab its separator.
+        [Fact]
+        public void SettingsFileFaults()
+        {
+            using (Dialogs dialogs = new Dialogs())
+            {
+                string path = Path.Combine(Catalogue.NewFolder(), "Settings.xml");
+                SettingData cfg = new SettingData(path);
+                string bad = File.ReadAllText(path).Replace("<サイズ>9</サイズ>", "<サイズ>x</サイズ>");
+                File.WriteAllText(path, bad);
+                cfg = new SettingData(path);
+                cfg.Load();
+                Assert.Single(dialogs.Messages);
+                Assert.Equal(bad, File.ReadAllText(path));
+
+                cfg = new SettingData(Path.Combine(Catalogue.NewFolder(), "Settings.xml"));
+                cfg.Load();
+                cfg.TabPageSettings.Add("音楽", "カテゴリ");
+                cfg.TabPageSettings["音楽"].ListViewSettings["ファイル"].ColumnList = null;
+                cfg.Save();
+                Assert.Equal(2, dialogs.Messages.Count);
+                Assert.Equal(new[] { "音楽" }, Enumerable.Range(0, cfg.TabPageSettings.Count).Select(i => cfg.TabPageSettings[i].Name));
+                using (File.Open(cfg.XmlFilePath, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
+
+                File.WriteAllText(path, "<設定><コントロール設定><タブ設定><名前>検索</名前><タイプ>検索</タイプ><ツリービュー><コントロール>" +
+                    "<名前>検索</名前><検索ワード><区切り文字>|</区切り文字></検索ワード></コントロール></ツリービュー></タブ設定></コントロール設定></設定>");
+                cfg = new SettingData(path);
+                cfg.Load();
+                Assert.Equal("|", cfg.TabPageSettings["検索"].SearchWordSettings.OutputNeedle);
+                Assert.Equal(2, dialogs.Messages.Count);
+            }
+        }
+
         // TVSort: track numbers from the Tag, disc numbers from the Name, anything else by the Text, both ways.
         [Fact]
         public void TreeOrders()
