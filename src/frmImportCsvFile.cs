@@ -67,6 +67,7 @@ namespace D_Manager
 			this.radioAddDisc.TabStop = true;
 			this.radioAddDisc.Text = "ディスクを追加する (必須カラム：ディスク名、カテゴリ)";
 			this.radioAddDisc.UseVisualStyleBackColor = true;
+			this.radioAddDisc.CheckedChanged += new System.EventHandler(this.radioAddDisc_CheckedChanged);
 			// 
 			// radioAddFile
 			// 
@@ -182,13 +183,14 @@ namespace D_Manager
 		
 		#region 独自メソッド
 		private void ReadCsvFileAndSetList(string FilePath, string mode) {
+			StreamReader sReader = null;
 			try {
 				this.frmMain.Cursor = Cursors.WaitCursor;
 			
 				lView.Clear();
 				lView.BeginUpdate();
 				
-				StreamReader sReader = new StreamReader(FilePath, System.Text.Encoding.Default);
+				sReader = new StreamReader(FilePath, System.Text.Encoding.Default);
 				
 				//列名はコンマ「,」で区切って１行目に記述
 		        String[] fieldName = sReader.ReadLine().Split(",".ToCharArray(),
@@ -232,9 +234,10 @@ namespace D_Manager
 						DataRow r = tblDisc.NewRow();
 						for (i = 0; i < fieldName.GetLength(0); i++) {
 							// Column 0 goes into the item text, so only columns from index 1
-							// become sub-items; a row with fewer values than header names throws
-							// and stops the read.
-							if (r[fieldName[i]] != null && i > 0) {
+							// become sub-items, those the table lacks too, so that sub-items stay
+							// in step with the columns; a row with fewer values than header names
+							// throws and stops the read.
+							if (i > 0) {
 								string cell = vals[i].Replace("\"", "");
 								lvi.SubItems.Add(cell);
 							}
@@ -265,10 +268,10 @@ namespace D_Manager
 						for(i = 1; i < fieldName.GetLength(0); i++){
 							// Values beyond the end of a short row are skipped rather than read,
 							// so such a row ends up with fewer sub-items than there are columns.
-							if (r[fieldName[i]] != null && vals.GetLength(0) > i) {
+							if (vals.GetLength(0) > i) {
 								string cell = vals[i].Replace("\"", "");
 								lvi.SubItems.Add(cell);
-							} else {
+							} else if (tblFile.Columns.Contains(fieldName[i])) {
 								r[fieldName[i]] = DBNull.Value;
 							}
 						}
@@ -283,6 +286,7 @@ namespace D_Manager
 				MessageBox.Show(exc.Message,"エラー",MessageBoxButtons.OK,MessageBoxIcon.Error);
 			}
 			finally {
+				if (sReader != null) sReader.Close();
 				pBar.Value = 0;
 				lView.EndUpdate();
 				this.frmMain.Cursor = Cursors.Arrow;
@@ -331,8 +335,8 @@ namespace D_Manager
 			return -1;
 		}
 		/// <summary>
-		/// Returns false when there are no rows or the user cancels, and the caller then keeps the
-		/// dialog open; an exception is shown and still returns true.
+		/// Returns false when there are no rows, the user cancels or an exception is shown, and the
+		/// caller then keeps the dialog open; after an exception the discs added here are removed.
 		/// </summary>
 		private bool AddDiscToDataSet(ListView lView) {
 			if (lView.Items.Count <= 0)
@@ -340,6 +344,8 @@ namespace D_Manager
 			
 			bool isAskCategory = false;
 			bool isAskDisc = false;
+			bool isRenumberDisc = false;
+			ArrayList addedRows = new ArrayList();
 			
 			if (lView.Columns["ディスク番号"] == null) {
 				if (MessageBox.Show("ディスク番号のカラムがありません。\nディスク番号を付与して処理を続けますか？","ディスク番号の確認",
@@ -356,6 +362,7 @@ namespace D_Manager
 					DataRow r = tblDisc.NewRow();
 					
 					bool isExistsDisc = false;
+					bool isNoCategory = false;
 					
 					for (int i = 0; i < lView.Columns.Count; i++) {
 						if (tblDisc.Columns[lView.Columns[i].Text] != null) {
@@ -375,19 +382,24 @@ namespace D_Manager
 												case DialogResult.Yes:
 													r[clm] = GetNewNumber("ディスク番号"); //ディスク番号を設定
 													isExistsDisc = false;
+													isRenumberDisc = true;
 													break;
 												case DialogResult.No:
-													isAskCategory = true;
+													isRenumberDisc = false;
 													isExistsDisc = true;
 													break;
 											}
 											// Once the user answers Yes here, isAskDisc stays
-											// true, later duplicates are skipped with no dialog
-											// and are not renumbered.
+											// true, and later duplicates get the same answer
+											// with no dialog: renumbered after Yes, skipped
+											// after No.
 											if(MessageBox.Show("以降のディスクも同じように処理しますか？","確認",MessageBoxButtons.YesNo,MessageBoxIcon.Question) == DialogResult.Yes)
 												isAskDisc = true;
 											else
 												isAskDisc = false;
+										} else if (isRenumberDisc) {
+											r[clm] = GetNewNumber("ディスク番号");
+											isExistsDisc = false;
 										}
 									} else {
 										r[clm] = lvi.SubItems[i].Text;
@@ -411,7 +423,7 @@ namespace D_Manager
 									} else {
 										// A row with an empty category is never added, but its
 										// number is still filled in further down.
-										isExistsDisc = true;
+										isNoCategory = true;
 										if (isAskCategory == false) {
 											// This looks up the disc name column by index, so that
 											// column must exist; the reader checks for it before
@@ -437,13 +449,18 @@ namespace D_Manager
 					if (r["ディスク番号"] == null || r["ディスク番号"] is DBNull)
 						r["ディスク番号"] = GetNewNumber("ディスク番号");
 					
-					if (!isExistsDisc)
+					if (!isExistsDisc && !isNoCategory) {
 						tblDisc.Rows.Add(r);
+						addedRows.Add(r);
+					}
 					
 					pBar.Value += 1;
 				}
 			} catch (Exception exc) {
 				MessageBox.Show(exc.Message, "エラー報告", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				//途中まで追加したディスクを取り除く
+				foreach (DataRow added in addedRows) tblDisc.Rows.Remove(added);
+				return false;
 			} finally {
 				this.frmMain.Cursor = Cursors.Arrow;
 				pBar.Value = 0;
@@ -457,6 +474,7 @@ namespace D_Manager
 		private bool AddFileToDataSet(ListView lView) {
 			if (lView.Items.Count <= 0)
 				return false;
+			ArrayList addedRows = new ArrayList();
 
 			try {
 				this.frmMain.Cursor = Cursors.WaitCursor;
@@ -550,13 +568,18 @@ namespace D_Manager
 								}
 							}
 						}
-						if (!isExistsFileNum)
+						if (!isExistsFileNum) {
 							tblFile.Rows.Add(r);
+							addedRows.Add(r);
+						}
 					}
 					pBar.Value += 1;
 				}
 			} catch (Exception exc) {
 				MessageBox.Show(exc.Message, "エラー報告", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				//途中まで追加したファイルを取り除く
+				foreach (DataRow added in addedRows) tblFile.Rows.Remove(added);
+				return false;
 			} finally {
 				this.frmMain.Cursor = Cursors.Arrow;
 				pBar.Value = 0;
@@ -583,6 +606,12 @@ namespace D_Manager
 			// this without an owner leaves the field null.
 			this.frmMain = (frmMain)this.Owner;
 			openFileDialog1.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
+		}
+		void radioAddDisc_CheckedChanged(object sender, EventArgs e)
+		{
+			// 読み込んだファイルを選んだモードで読み直し、そのモードの必須カラムを確かめる
+			if (lView.Columns.Count > 0)
+				ReadCsvFileAndSetList(openFileDialog1.FileName, radioAddDisc.Checked ? "ディスク" : "ファイル");
 		}
 		void btnOK_Click(object sender, EventArgs e)
 		{

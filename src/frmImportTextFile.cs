@@ -416,6 +416,7 @@ namespace D_Manager
                 sb.Append(FileName.Substring(pos + 1, end - pos - 1) + " ");
             }
             //「【】」の出現位置を探索
+            end = 0;
             while ((pos = FileName.IndexOf('【', end)) != -1)
             {
                 end = FileName.IndexOf('】', pos);
@@ -426,6 +427,7 @@ namespace D_Manager
                 sb.Append(FileName.Substring(pos + 1, end - pos - 1) + " ");
             }
             //「()」の出現位置を探索
+            end = 0;
             while ((pos = FileName.IndexOf('(', end)) != -1)
             {
                 end = FileName.IndexOf(')', pos);
@@ -436,6 +438,7 @@ namespace D_Manager
                 sb.Append(FileName.Substring(pos + 1, end - pos - 1) + " ");
             }
             //「（）」の出現位置を探索
+            end = 0;
             while ((pos = FileName.IndexOf('（', end)) != -1)
             {
                 end = FileName.IndexOf('）', pos);
@@ -577,11 +580,11 @@ namespace D_Manager
 
         /// <summary>
         /// Turns every tab's rows into disc and file records in tblDisc and tblFile. The method
-        /// does nothing if the first page has no list view.
+        /// does nothing if there is no page or the first page has no list view.
         /// </summary>
         private void InsertRecordAll()
         {
-            if (tabControl1.TabPages[0].Controls["lView"] == null)
+            if (tabControl1.TabPages.Count == 0 || tabControl1.TabPages[0].Controls["lView"] == null)
             {
                 return;
             }
@@ -634,18 +637,18 @@ namespace D_Manager
                                 Regex.IsMatch(TrackNumber[1], @"^[0-9]+$"))
                             {
                                 long tmpDiscID;
-                                if (!long.TryParse(TrackNumber[1], out tmpDiscID))
+                                if (long.TryParse(TrackNumber[1], out tmpDiscID))
                                 {
                                     DataRow[] arrDrDisc = tblDisc.Select("カテゴリ='" + curCategory + "'", "トラック番号 DESC");
                                     long tmpTrackNumber;
-                                    if (long.TryParse(arrDrDisc[0]["トラック番号"].ToString(), out tmpTrackNumber))
+                                    if (arrDrDisc.Length > 0 && long.TryParse(arrDrDisc[0]["トラック番号"].ToString(), out tmpTrackNumber))
                                     {
                                         if (tmpDiscID <= tmpTrackNumber)
                                         {
                                             tmpDiscID = tmpTrackNumber + 1;
                                         }
                                     }
-                                    else
+                                    else if (arrDrDisc.Length > 0)
                                     {
                                         tmpDiscID++;
                                     }
@@ -661,20 +664,20 @@ namespace D_Manager
                                 //そのデータをトラック番号として登録する
                                 long tmpDiscID;
 
-                                if (!long.TryParse(TrackNumber[0], out tmpDiscID))
+                                if (long.TryParse(TrackNumber[0], out tmpDiscID))
                                 {
                                     DataRow[] arrDrDisc = tblDisc.Select("カテゴリ='" + curCategory + "'", "トラック番号 DESC");
 
                                     //既存の最大トラック番号が取得できれば、その次の番号を使う
                                     long tmpTrackNumber;
-                                    if (long.TryParse(arrDrDisc[0]["トラック番号"].ToString(), out tmpTrackNumber))
+                                    if (arrDrDisc.Length > 0 && long.TryParse(arrDrDisc[0]["トラック番号"].ToString(), out tmpTrackNumber))
                                     {
                                         if (tmpDiscID <= tmpTrackNumber)
                                         {
                                             tmpDiscID = tmpTrackNumber + 1;
                                         }
                                     }
-                                    else
+                                    else if (arrDrDisc.Length > 0)
                                     {
                                         tmpDiscID++;
                                     }

@@ -444,10 +444,8 @@ namespace D_Manager
 			StringBuilder ExtractionTag = new StringBuilder();
 			int startIndex = 0, endIndex = 0;
 			// Tags come from the text inside [ ], 【 】, ( ) and （ ） pairs, joined by spaces. If a
-			// closing bracket is missing, the tag runs to the end of the name. Each bracket loop
-			// starts its search at the endIndex where the previous loop stopped, so only brackets
-			// after the last pair of an earlier kind are seen. Example: in "(a)[b]" the [ ] loop
-			// gives "b" and leaves endIndex at 5, so "(a)" is never read and the result is "b".
+			// closing bracket is missing, the tag runs to the end of the name. Each bracket kind is
+			// searched from the start of the name, so "(a)[b]" gives "b a".
 			while ((startIndex = FileName.IndexOf('[', endIndex)) != -1)
 			{
 				endIndex = FileName.IndexOf(']', startIndex);
@@ -457,6 +455,7 @@ namespace D_Manager
 
 				ExtractionTag.Append(FileName.Substring(startIndex+1, endIndex - startIndex-1) + " ");
 			}
+			endIndex = 0;
 			while ((startIndex = FileName.IndexOf('【', endIndex)) != -1)
 			{
 				endIndex = FileName.IndexOf('】', startIndex);
@@ -464,6 +463,7 @@ namespace D_Manager
 
 				ExtractionTag.Append(FileName.Substring(startIndex + 1, endIndex - startIndex - 1) + " ");
 			}
+			endIndex = 0;
 			while ((startIndex = FileName.IndexOf('(', endIndex)) != -1)
 			{
 				endIndex = FileName.IndexOf(')', startIndex);
@@ -471,6 +471,7 @@ namespace D_Manager
 
 				ExtractionTag.Append(FileName.Substring(startIndex + 1, endIndex - startIndex - 1) + " ");
 			}
+			endIndex = 0;
 			while ((startIndex = FileName.IndexOf('（', endIndex)) != -1)
 			{
 				endIndex = FileName.IndexOf('）', startIndex);

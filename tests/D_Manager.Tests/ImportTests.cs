@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -15,7 +16,7 @@ namespace D_Manager.Tests
         private static string Folder()
         {
             string dir = Catalogue.NewFolder();
-            File.WriteAllText(Path.Combine(dir, "a [tag].txt"), "12345");
+            File.WriteAllText(Path.Combine(dir, "a (x) [tag].txt"), "12345");
             File.WriteAllText(Path.Combine(dir, "b.log"), "1");
             Directory.CreateDirectory(Path.Combine(dir, "sub"));
             File.WriteAllText(Path.Combine(dir, "sub", "c.txt"), "12");
@@ -42,8 +43,8 @@ namespace D_Manager.Tests
                 app.Click("tsbtnReadDrive");
                 Assert.Equal("映画 に 映画 2 を追加しました。", dialogs.Messages.Single());
                 Assert.Equal(new[] { "映画 1", "映画 2" }, App.Texts(app.Tree("映画")));
-                Assert.Equal(new[] { "a [tag].txt", "sub" }, app.Files.Select("ディスク番号=3").Select(r => r["ファイル名"].ToString()).OrderBy(n => n));
-                Assert.Equal("tag", app.Files.Select("ディスク番号=3 AND ファイル名='a [tag].txt'")[0]["タグ"]);
+                Assert.Equal(new[] { "a (x) [tag].txt", "sub" }, app.Files.Select("ディスク番号=3").Select(r => r["ファイル名"].ToString()).OrderBy(n => n));
+                Assert.Equal("tag x", app.Files.Select("ディスク番号=3 AND ファイル名='a (x) [tag].txt'")[0]["タグ"]);
                 Assert.Equal(new object[] { "映画", "映画" }, app.Files.Select("ディスク番号=3").Select(r => r["カテゴリ"]));
                 Assert.True(app.Form.EditedData);
             }
@@ -60,7 +61,7 @@ namespace D_Manager.Tests
                 App.ClickNode(app.Tree("映画"), "映画 1", MouseButtons.Right);
                 App.ClickMenu(app.Tabs.TreeView_SelectedDiscNodeMenu, "このディスクにドライブから追加する...");
                 Assert.Equal("映画 の 映画 1 にファイルを追加しました。", dialogs.Messages.Single());
-                Assert.Equal(new[] { "a [tag].txt", "b.log", "c.txt", "movie live.avi", "sub" }, App.Texts(app.List("映画")).OrderBy(n => n));
+                Assert.Equal(new[] { "a (x) [tag].txt", "b.log", "c.txt", "movie live.avi", "sub" }, App.Texts(app.List("映画")).OrderBy(n => n));
                 Assert.Single(app.Tree("映画").Nodes);
             }
         }
@@ -78,7 +79,7 @@ namespace D_Manager.Tests
                 App.Call(folders, "OnMouseEnter", System.EventArgs.Empty);
                 App.ClickMenu(folders.DropDown, dir);
                 Assert.Equal("ファイルを追加しました。", dialogs.Messages.Single());
-                Assert.Equal(new[] { "a [tag].txt", "b.log", "movie live.avi", "sub" }, App.Texts(app.List("映画")).OrderBy(n => n));
+                Assert.Equal(new[] { "a (x) [tag].txt", "b.log", "movie live.avi", "sub" }, App.Texts(app.List("映画")).OrderBy(n => n));
                 Assert.True(app.Form.EditedData);
             }
         }
@@ -88,23 +89,28 @@ namespace D_Manager.Tests
         public void ImportTextFile()
         {
             string text = Path.Combine(Catalogue.NewFolder(), "list.txt");
-            File.WriteAllText(text, "ディスク 1\nfirst [x].mp3\nsecond.mp3\nディスク 2\nthird.mp3\n", Encoding.UTF8);
-            using (new Dialogs(form =>
+            File.WriteAllText(text, "ディスク 1\nfirst (y) [x].mp3\nsecond.mp3\nディスク 2\nthird.mp3\n2\nfourth.mp3\n", Encoding.UTF8);
+            Action<Form> import(string category) => form =>
             {
-                Dialogs.Find<ComboBox>(form, "cboxCategoryName").Text = "書籍";
+                Dialogs.Find<ComboBox>(form, "cboxCategoryName").Text = category;
                 Dialogs.Find<TextBox>(form, "tboxDiscName").Text = "ディスク";
                 Dialogs.Find<Button>(form, "btnAddDiscName").PerformClick();
+                Dialogs.Find<CheckBox>(form, "chkboxContainDiscNumberOnly").Checked = true;
                 App.Call(form, "ReadTxtFileAndSetList", text);
                 Dialogs.Find<Button>(form, "btnOK").PerformClick();
-            }))
+            };
+            using (new Dialogs(import("書籍"), import("音楽")))
             using (App app = new App(App.Sample))
             {
                 app.Click("tsbtnImportTextFile");
-                Assert.Equal(new[] { "ディスク 1", "ディスク 2" }, App.Texts(app.Tree("書籍")));
-                Assert.Equal(new[] { "first [x].mp3", "second.mp3" }, app.Files.Select("ディスク番号=3").Select(r => r["ファイル名"].ToString()));
-                Assert.Equal("x", app.Files.Select("ディスク番号=3")[0]["タグ"]);
+                Assert.Equal(new[] { "2", "ディスク 1", "ディスク 2" }, App.Texts(app.Tree("書籍")));
+                Assert.Equal(new[] { "first (y) [x].mp3", "second.mp3" }, app.Files.Select("ディスク番号=3").Select(r => r["ファイル名"].ToString()));
+                Assert.Equal("x y", app.Files.Select("ディスク番号=3")[0]["タグ"]);
                 Assert.Equal(new[] { "third.mp3" }, app.Files.Select("ディスク番号=4").Select(r => r["ファイル名"].ToString()));
                 Assert.True(app.Form.EditedData);
+                // In 音楽, whose discs hold tracks 1 and 2, the numbers already taken move on to free ones.
+                app.Click("tsbtnImportTextFile");
+                Assert.Equal(new object[] { 3L, 4L, 5L }, app.Discs.Select("カテゴリ='音楽' AND ディスク番号>5", "ディスク番号").Select(r => r["トラック番号"]));
             }
         }
 
@@ -123,7 +129,10 @@ namespace D_Manager.Tests
                 {
                     look.Dispose();
                     open = form.Visible;
-                    form.DialogResult = DialogResult.Cancel;
+                    // With every tab deleted through the tab menu, 追加 adds nothing.
+                    App.ClickMenu((ContextMenuStrip)App.Get(form, "cmsTabMenu"), "このタブを削除する");
+                    Dialogs.Find<ComboBox>(form, "cboxCategoryName").Text = "書籍";
+                    Dialogs.Find<Button>(form, "btnOK").PerformClick();
                 };
                 look.Start();
             }))
@@ -164,6 +173,50 @@ namespace D_Manager.Tests
                 Assert.Null(app.Files.Rows.Find(new object[] { 99L, 0L }));
                 Assert.StartsWith("\"lost.pdf\"が属するディスクが未登録です。", dialogs.Messages[0]);
                 Assert.True(app.Form.EditedData);
+            }
+        }
+
+        // Duplicate disc numbers get the answer chosen for all; a row without a category stays out and is reported after a
+        // No; a column the table lacks is skipped; a bad value adds nothing and keeps the dialog open; a change of mode
+        // checks that mode's columns; the file is closed after reading.
+        [Fact]
+        public void CsvImportFaults()
+        {
+            string dir = Catalogue.NewFolder();
+            string dup = Path.Combine(dir, "dup.csv"), no = Path.Combine(dir, "no.csv"), bad = Path.Combine(dir, "bad.csv"), badFiles = Path.Combine(dir, "badfiles.csv");
+            File.WriteAllText(dup, "ディスク名,カテゴリ,ディスク番号,備考\n本 1,書籍,0,a\n本 2,書籍,1,b\n無し,,2,c\n", Encoding.UTF8);
+            File.WriteAllText(no, "ディスク名,カテゴリ,ディスク番号\n本 3,書籍,0\n無し 2,,50\n", Encoding.UTF8);
+            File.WriteAllText(bad, "ディスク名,カテゴリ,トラック番号\n良,書籍,1\n悪,書籍,abc\n", Encoding.UTF8);
+            File.WriteAllText(badFiles, "ファイル名,ディスク番号,ファイル番号\nok.txt,0,5\nbad.txt,0,x\n", Encoding.UTF8);
+            bool open = false;
+            Action<Form> failing = form =>
+            {
+                ImportCsv(form, bad, "ディスク");
+                Dialogs.Find<RadioButton>(form, "radioAddFile").Checked = true;
+                Dialogs.Find<Button>(form, "btnOK").PerformClick();
+                ImportCsv(form, badFiles, "ファイル");
+                using (System.IO.File.Open(badFiles, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
+                open = form.Visible;
+                form.DialogResult = DialogResult.Cancel;
+            };
+            bool renumber = true;
+            using (Dialogs dialogs = new Dialogs(form => ImportCsv(form, dup, "ディスク"), form => ImportCsv(form, no, "ディスク"), failing))
+            using (App app = new App(App.Sample))
+            {
+                dialogs.Answer = text => text.StartsWith("ディスク番号") || text.StartsWith("以降のディスクも") ? (renumber ? DialogResult.Yes : DialogResult.No) : DialogResult.No;
+                app.Click("tsbtnImportCsvFile");
+                Assert.Equal(new[] { "本 1", "本 2" }, App.Texts(app.Tree("書籍")));
+                renumber = false;
+                app.Click("tsbtnImportCsvFile");
+                Assert.Contains("\"無し 2\" のカテゴリに値がありません。\n\nこのディスクはスキップされます。", dialogs.Messages);
+                Assert.Equal(new[] { "本 1", "本 2" }, App.Texts(app.Tree("書籍")));
+                dialogs.Messages.Clear();
+                app.Click("tsbtnImportCsvFile");
+                Assert.True(open);
+                Assert.Equal(4, dialogs.Messages.Count);
+                Assert.Equal("ディスク番号のカラムが存在しません", dialogs.Messages[2]);
+                Assert.Empty(app.Discs.Select("ディスク名='良'"));
+                Assert.Empty(app.Files.Select("ファイル名='ok.txt'"));
             }
         }
 
