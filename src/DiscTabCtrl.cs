@@ -58,8 +58,8 @@ namespace D_Manager
         /// <param name="TabName">タブ名</param>
         public void AddTabPage(String TabName)
         {
-            //タブ数が250個を超えた場合
-            if (this.tabCtrl.TabCount > 250)
+            //タブ数が250個に達した場合
+            if (this.tabCtrl.TabCount >= 250)
             {
                 // The check runs before any control is built, so a rejected call creates nothing.
                 MessageBox.Show("タブの追加は250個までです。", "エラー報告", MessageBoxButtons.OK, MessageBoxIcon.Error);

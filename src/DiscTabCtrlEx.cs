@@ -226,8 +226,9 @@ namespace D_Manager
                         change = true;
                         // The bracket form treats the character as a literal in a DataTable LIKE
                         // expression. The surrounding quotes of the filter are written by the
-                        // caller, not here.
-                        buff2.Append("[" + strException[k] + "]");
+                        // caller, not here, so a quote is doubled instead: in brackets it would
+                        // still end the quoted pattern.
+                        buff2.Append((buff[i] == '\'') ? "''" : "[" + strException[k] + "]");
                         break;
                     }
                 }
@@ -428,9 +429,8 @@ namespace D_Manager
                 // Every search tab reads and writes the settings stored under "検索", not under its
                 // own name, so all search tabs share one word list.
                 tpData tp = cfg.TabPageSettings["検索"];
-                // The missing entry for "検索" is added under TabName. The next lookup only succeeds
-                // when TabName is "検索".
-                if (tp == null) { this.cfg.TabPageSettings.Add(TabName, "検索"); }
+                // A missing entry is added under "検索", where the next lookup finds it.
+                if (tp == null) { this.cfg.TabPageSettings.Add("検索", "検索"); }
                 tp = cfg.TabPageSettings["検索"];
                 if (tp != null && tp.SearchWordSettings.Count > 0)
                 {
@@ -654,7 +654,7 @@ namespace D_Manager
             DataRow[] dr = null;
             if (CategoryName != "") { dr = this.tblDisc.Select("カテゴリ='" + CategoryName.Replace("'", "''") + "'"); }
             //カテゴリ名が指定されていない場合は、全てのディスクを表示する
-            else { dr = this.tblFile.Select(); }
+            else { dr = this.tblDisc.Select(); }
             int ItemCount = dr.GetLength(0);
             ListViewItem[] clItems = new ListViewItem[ItemCount];
             if (this.tspBar != null)
@@ -1298,10 +1298,13 @@ namespace D_Manager
                 int swCount = this.cfg.TabPageSettings[TabTitle].SearchWordSettings.Count;
                 // The saved search-word list is rebuilt from the node order just sorted, so that
                 // the settings keep the same order as the tree. The count read two lines up is
-                // overwritten before it is used.
-                this.cfg.TabPageSettings[TabTitle].SearchWordSettings = new SearchWordSettings();
-                swCount = tView.Nodes.Count;
+                // overwritten before it is used. The separator and auto-sort are kept.
                 String out_need = cfg.TabPageSettings[TabTitle].SearchWordSettings.OutputNeedle;
+                bool autoSort = cfg.TabPageSettings[TabTitle].SearchWordSettings.AutoSort;
+                this.cfg.TabPageSettings[TabTitle].SearchWordSettings = new SearchWordSettings();
+                this.cfg.TabPageSettings[TabTitle].SearchWordSettings.OutputNeedle = out_need;
+                this.cfg.TabPageSettings[TabTitle].SearchWordSettings.AutoSort = autoSort;
+                swCount = tView.Nodes.Count;
                 for (int i = 0; i < swCount; i++)
                 {
                     // Node text is split on every character of OutputNeedle. Pieces from index 2
@@ -1476,12 +1479,14 @@ namespace D_Manager
             string strNumber = tView.SelectedNode.Name;
             if (strNumber == null) { return; }
             // The drive reader gets the whole DataSet and the target disc number.
-            frmReadDrive fReadDrive = new frmReadDrive(this.tblDisc.DataSet, strNumber, cfg, "追加");
-            if (fReadDrive.ShowDialog(this.MainForm) == DialogResult.OK)
+            using (frmReadDrive fReadDrive = new frmReadDrive(this.tblDisc.DataSet, strNumber, cfg, "追加"))
             {
-                // Reload after a drive import.
-                SetFileToListView(strNumber, TabControl.SelectedIndex);
-                this.frmMain.EditedData = true;
+                if (fReadDrive.ShowDialog(this.MainForm) == DialogResult.OK)
+                {
+                    // Reload after a drive import.
+                    SetFileToListView(strNumber, TabControl.SelectedIndex);
+                    this.frmMain.EditedData = true;
+                }
             }
         }
         #endregion
@@ -1559,11 +1564,10 @@ namespace D_Manager
             // Anything but Yes aborts.
             if (dResult != DialogResult.Yes) { return; }
 
-            // If nothing is selected, the method returns with the wait cursor still set.
-            this.MainForm.Cursor = Cursors.WaitCursor;
             TreeView tView = GetTreeView(TabControl.SelectedIndex);
             ListView lView = GetListView(TabControl.SelectedIndex);
             if (lView.SelectedItems.Count <= 0) { return; }
+            this.MainForm.Cursor = Cursors.WaitCursor;
 
             try
             {
@@ -2007,14 +2011,15 @@ namespace D_Manager
                 // A colour whose ARGB value is 0 is turned into Color.Empty before the brush is
                 // created.
                 if (cfg.TabFontColor.ToArgb() == 0) { cfg.TabFontColor = Color.Empty; }
-                // A new brush and StringFormat are created on every draw and are not disposed in
-                // this method.
-                SolidBrush brush = new SolidBrush(cfg.TabFontColor);
-                StringFormat sf = new StringFormat();
-                sf.Alignment = StringAlignment.Center;
-                sf.LineAlignment = StringAlignment.Center;
-                // Titles are centred both ways in the tab bounds.
-                e.Graphics.DrawString(TabName, cfg.TabFont, brush, e.Bounds, sf);
+                // A new brush and StringFormat are created on every draw and disposed after it.
+                using (SolidBrush brush = new SolidBrush(cfg.TabFontColor))
+                using (StringFormat sf = new StringFormat())
+                {
+                    sf.Alignment = StringAlignment.Center;
+                    sf.LineAlignment = StringAlignment.Center;
+                    // Titles are centred both ways in the tab bounds.
+                    e.Graphics.DrawString(TabName, cfg.TabFont, brush, e.Bounds, sf);
+                }
                 // Measuring every tab title is costly, so it runs only when changedTabItemSize is
                 // set. The flag is cleared here, and callers set it again when tab names
                 // change.

@@ -39,8 +39,7 @@ public class LVSort : IComparer
         {
             mOrder = System.Windows.Forms.SortOrder.Descending;
         }
-        // Each ListViewItem being sorted must have more than ColumnIndex subitems, or Compare
-        // throws.
+        // An item with no subitem at ColumnIndex is compared as an empty string.
         mKey = ColumnIndex;
     }
     /// <summary>
@@ -55,15 +54,19 @@ public class LVSort : IComparer
         int result = 0;
         try
         {
+            System.Windows.Forms.ListViewItem.ListViewSubItemCollection subX = ((System.Windows.Forms.ListViewItem)x).SubItems;
+            System.Windows.Forms.ListViewItem.ListViewSubItemCollection subY = ((System.Windows.Forms.ListViewItem)y).SubItems;
+            System.Windows.Forms.ListViewItem.ListViewSubItem itemX = (mKey < subX.Count) ? subX[mKey] : new System.Windows.Forms.ListViewItem.ListViewSubItem();
+            System.Windows.Forms.ListViewItem.ListViewSubItem itemY = (mKey < subY.Count) ? subY[mKey] : new System.Windows.Forms.ListViewItem.ListViewSubItem();
             switch (oName)
             {
                 case "サイズ":
                     // Size columns compare SubItem.Name rather than the displayed Text, so the
                     // shown wording of a size does not decide the order.
-                    result = CompareString(((System.Windows.Forms.ListViewItem)x).SubItems[mKey].Name, ((System.Windows.Forms.ListViewItem)y).SubItems[mKey].Name);
+                    result = CompareString(itemX.Name, itemY.Name);
                     break;
 
-                default: result = CompareString(((System.Windows.Forms.ListViewItem)x).SubItems[mKey].Text, ((System.Windows.Forms.ListViewItem)y).SubItems[mKey].Text);
+                default: result = CompareString(itemX.Text, itemY.Text);
                     break;
             }
 
@@ -78,8 +81,8 @@ public class LVSort : IComparer
         }
         catch (Exception ex)
         {
-            // Any failure, such as a bad cast, a missing subitem or a digit run too long for a
-            // long, shows a message and counts the pair as equal (0), so the sort goes on.
+            // Any failure, such as a bad cast, shows a message and counts the pair as equal (0),
+            // so the sort goes on.
             MessageBox.Show(ex.Message);
         }
         return result;
@@ -148,7 +151,8 @@ public class LVSort : IComparer
 
 
             //数値の部分をsubstringで取得、比較用の数値に変換する。
-            digit = long.Parse(str1.Substring(start_pos, length));
+            // A digit run too long for a long stays -1 and is not compared as a number.
+            if (!long.TryParse(str1.Substring(start_pos, length), out digit)) digit = -1;
 
             //文字列の長さと数値の長さが違う場合
             if (start_pos + length != str1.Length)
@@ -178,7 +182,7 @@ public class LVSort : IComparer
                 length++;
             }
 
-            _digit = long.Parse(str2.Substring(_start_pos, length));
+            if (!long.TryParse(str2.Substring(_start_pos, length), out _digit)) _digit = -1;
 
             if (_start_pos + length != str2.Length)
             {
@@ -220,8 +224,9 @@ public class LVSort : IComparer
                 else
                 {
                     // This is reached when the numbers are equal and at least one string ends
-                    // right after its number.
-                    result = -1;
+                    // right after its number: the strings themselves decide, so "a1" comes before
+                    // "a1b" and equal strings are equal.
+                    result = string.Compare(str1, str2);
                 }
             }
             else

@@ -218,6 +218,7 @@ namespace D_Manager
 					tbox.Multiline = ((TextBox)ctl).Multiline;
 					tbox.MinimumSize = ((TextBox)ctl).MinimumSize;
 					tbox.MaximumSize = ((TextBox)ctl).MaximumSize;
+					tbox.MaxLength = ((TextBox)ctl).MaxLength;
 					if (tbox.Name== tboxFileSize.Name)
 					{
 						// Only the size box gets handlers; Enter-to-OK and file type auto-fill
@@ -277,30 +278,35 @@ namespace D_Manager
 		/// <returns><see cref="bool"/></returns>
 		private bool UpdateFile()
 		{
-			if (tboxFileName.Text.Trim() == "")
+			//どのタブの入力も確かめる
+			for (int indexPage = 0; indexPage < tabControl1.TabPages.Count; indexPage++)
 			{
-				MessageBox.Show("ファイル名が入力されていません。\r\n" + "名前を入力してください。", "ファイル名が未入力", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-				return false;
-			}
-			else
-			{
-				//入力禁止チェック
-				if (   cfg.CheckProhibitCharacter(tboxFileName.Text) == false
-					|| cfg.CheckProhibitCharacter(tboxFileType.Text) == false
-					|| cfg.CheckProhibitCharacter(tboxFileTag.Text) == false
-					|| cfg.CheckProhibitCharacter(tboxQuality.Text) == false
-					|| cfg.CheckProhibitCharacter(tboxComment.Text) == false
-				)
+				Control.ControlCollection page = tabControl1.TabPages[indexPage].Controls;
+				if (page[tboxFileName.Name].Text.Trim() == "")
 				{
-					string s = "";
-					// Lists every forbidden character, not only the ones found.
-					for (int i = 0; i < cfg.ProhibitCharacter.GetLength(0); i++)
-					{
-						s += cfg.ProhibitCharacter[i] + " ";
-					}
-					MessageBox.Show(s + "の入力はできません。", "入力エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
-
+					MessageBox.Show("ファイル名が入力されていません。\r\n" + "名前を入力してください。", "ファイル名が未入力", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					return false;
+				}
+				else
+				{
+					//入力禁止チェック
+					if (   cfg.CheckProhibitCharacter(page[tboxFileName.Name].Text) == false
+						|| cfg.CheckProhibitCharacter(page[tboxFileType.Name].Text) == false
+						|| cfg.CheckProhibitCharacter(page[tboxFileTag.Name].Text) == false
+						|| cfg.CheckProhibitCharacter(page[tboxQuality.Name].Text) == false
+						|| cfg.CheckProhibitCharacter(page[tboxComment.Name].Text) == false
+					)
+					{
+						string s = "";
+						// Lists every forbidden character, not only the ones found.
+						for (int i = 0; i < cfg.ProhibitCharacter.GetLength(0); i++)
+						{
+							s += cfg.ProhibitCharacter[i] + " ";
+						}
+						MessageBox.Show(s + "の入力はできません。", "入力エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+
+						return false;
+					}
 				}
 			}
 			try
@@ -408,9 +414,9 @@ namespace D_Manager
 			catch (Exception ex)
 			{
 				MessageBox.Show(ex.Message, @"エラー報告", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				// After an error the dialog stays open.
+				return false;
 			}
-			// Returns true even after an exception in the try, so OK still closes the dialog after
-			// an error message.
 			return true;
 		}
 
@@ -435,8 +441,10 @@ namespace D_Manager
 			// own label.
 			if (tabControl1.SelectedTab.Controls[tboxFileSize.Name].Text.Length > 0)
 			{
-				// MaxLength 16 keeps the digits within long range, so Parse does not overflow.
-				long FileSize = long.Parse(tabControl1.SelectedTab.Controls[tboxFileSize.Name].Text);
+				// MaxLength 16 keeps typed digits within long range; pasted text that is no number
+				// leaves the label as it is.
+				long FileSize;
+				if (!long.TryParse(tabControl1.SelectedTab.Controls[tboxFileSize.Name].Text, out FileSize)) return;
 				Label lbl = (Label)tabControl1.SelectedTab.Controls[lblFileSize.Name];
 				lbl.Text = ConvertFileSizeForInputAssist(FileSize);
 			}
@@ -570,9 +578,8 @@ namespace D_Manager
 				return;
 			}
 
-			//ファイルの拡張子(ファイルタイプ)
-			string ext = tboxFileName.Text.Substring(tboxFileName.Text.LastIndexOf(".") + 1);
-			// Copies the raw text after the last dot, without the filtering GetFileExt applies.
+			//ファイルの拡張子(ファイルタイプ)。GetFileExt が数字だけなどの拡張子を除く
+			string ext = GetFileExt(tboxFileName.Text);
 			tboxFileType.Text = ext;
 		}
     }

@@ -159,12 +159,11 @@ namespace D_Manager
             if (tView == null) return -1;
             for (int i = 0; i < tView.Nodes.Count; i++)
             {
-                // Split treats each character of the needle as a separator. With "> ", the text
-                // "Cat> Col> a b" gives [Cat, Col, a, b], and the word parts are rejoined with
-                // single spaces. Every node in the tree is parsed, so each node text must split
-                // into at least three parts.
-                String[] NodeTags = tView.Nodes[i].Text.Split(searchNeedle.ToCharArray(),
-                    StringSplitOptions.RemoveEmptyEntries);
+                // The text is split on the whole needle into at most three parts. With "> ", the
+                // text "Cat> Col> a  b" gives [Cat, Col, a  b], so spaces in a name or the word
+                // are kept as they are.
+                String[] NodeTags = tView.Nodes[i].Text.Split(new string[] { searchNeedle }, 3,
+                    StringSplitOptions.None);
                 string nodeCategory = NodeTags[0];
                 string nodeColumn = NodeTags[1];
                 string nodeWord = "";
@@ -179,8 +178,7 @@ namespace D_Manager
                 }
                 else
                 {
-                    // With no category given, only the column and the first word part are
-                    // compared.
+                    // With no category given, only the column and the word are compared.
                     if (NodeTags[1].Equals(ColumnName) && NodeTags[2].Equals(Word))
                         return i;
                 }

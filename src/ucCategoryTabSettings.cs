@@ -271,7 +271,7 @@ namespace D_Manager
                 // before this line. If the value stays false, the tab control stays disabled as
                 // the designer created it.
                 this.data = this.cfg.TabPageSettings[CategoryName];
-                this.chkBoxEnabled.Checked = this.data.Enabled;
+                this.chkBoxEnabled.Checked = this.data != null && this.data.Enabled;
             }
             // When no settings exist for the category, an error is shown and Initialization is
             // skipped, so every control keeps its designer default and the checklists stay empty.

@@ -458,8 +458,8 @@ namespace D_Manager
         }
         public void UpdateSettings()
         {
-            tpData cfgData = cfg.TabPageSettings["検索"];
-            cfgData.Enabled = true;
+            tpData cfgData = data;
+            cfgData.Enabled = chkBoxEnabled.Checked;
             for (int i = 0; i < cfgData.ListViewSettings.Count; i++)
             {
                 cfgData.ListViewSettings[i].PutToolTipOfFileInfo = chkbox_PutToolTip.Checked;
@@ -523,12 +523,14 @@ namespace D_Manager
                 lblTmp.Location = chkBoxEnabled.Location;
                 this.Controls.Add(lblTmp);
                 tabControl1.Enabled = true;
+                // 検索の設定は常に有効
+                chkBoxEnabled.Checked = true;
                 data = cfg.TabPageSettings["検索"];
             }
             else
             {
                 data = cfg.TabPageSettings[CategoryName];
-                chkBoxEnabled.Checked = data.Enabled;
+                chkBoxEnabled.Checked = data != null && data.Enabled;
             }
             if (data == null)
             {
@@ -635,7 +637,7 @@ namespace D_Manager
             }
         }
 
-        private static System.Windows.Forms.CheckedListBox.CheckedItemCollection searchListView_checkedColumns = null;
+        private System.Windows.Forms.CheckedListBox.CheckedItemCollection searchListView_checkedColumns = null;
         private void clSearchListView_DisplayColumns_ItemCheck(object sender, System.Windows.Forms.ItemCheckEventArgs e)
         {
             searchListView_checkedColumns = clSearchListView_DisplayColumns.CheckedItems;
