@@ -97,8 +97,16 @@ namespace D_Manager.Tests
         [Fact]
         public void AddFileByHand()
         {
-            using (new Dialogs(form =>
+            string typeOfNumbered = null;
+            bool openAfterError = false;
+            using (Dialogs dialogs = new Dialogs(form =>
             {
+                // A numbered last part is no file type; a pasted size that is no number is refused and the dialog stays.
+                Dialogs.Find<TextBox>(form, "tboxFileName").Text = "bonus.zip.001";
+                typeOfNumbered = Dialogs.Find<TextBox>(form, "tboxFileType").Text;
+                Dialogs.Find<TextBox>(form, "tboxFileSize").Text = "12a";
+                Dialogs.Find<Button>(form, "btnOK").PerformClick();
+                openAfterError = form.DialogResult != DialogResult.OK;
                 Dialogs.Find<TextBox>(form, "tboxFileName").Text = "bonus.ogg";
                 Dialogs.Find<TextBox>(form, "tboxFileSize").Text = "4096";
                 Dialogs.Find<Button>(form, "btnOK").PerformClick();
@@ -110,6 +118,9 @@ namespace D_Manager.Tests
                 DataRow file = app.Files.Rows.Find(new object[] { 0L, 2L });
                 Assert.Equal(new object[] { "bonus.ogg", "ogg", "4096", "アルバム 1", "音楽" }, new[] { file["ファイル名"], file["種類"], file["サイズ"], file["ディスク名"], file["カテゴリ"] });
                 Assert.Contains("bonus.ogg", App.Texts(app.List("音楽")));
+                Assert.Equal("", typeOfNumbered);
+                Assert.True(openAfterError);
+                Assert.Single(dialogs.Messages);
             }
         }
 
@@ -117,11 +128,16 @@ namespace D_Manager.Tests
         [Fact]
         public void EditSeveralFiles()
         {
-            using (new Dialogs(form =>
+            bool openAfterEmptyName = false;
+            using (Dialogs dialogs = new Dialogs(form =>
             {
                 TabControl tabs = Dialogs.Find<TabControl>(form, "tabControl1");
                 Assert.Equal(2, tabs.TabCount);
                 tabs.TabPages[0].Controls["tboxFileTag"].Text = "一";
+                // An empty name on the second tab is refused before anything is written.
+                tabs.TabPages[1].Controls["tboxFileName"].Text = " ";
+                Dialogs.Find<Button>(form, "btnOK").PerformClick();
+                openAfterEmptyName = form.DialogResult != DialogResult.OK;
                 tabs.TabPages[1].Controls["tboxFileName"].Text = "renamed.mp3";
                 Dialogs.Find<Button>(form, "btnOK").PerformClick();
             }))
@@ -135,6 +151,8 @@ namespace D_Manager.Tests
                 Assert.Equal("renamed.mp3", app.Files.Rows.Find(new object[] { 0L, 0L })["ファイル名"]);
                 Assert.Contains("renamed.mp3", App.Texts(app.List("音楽")));
                 Assert.True(app.Form.EditedData);
+                Assert.True(openAfterEmptyName);
+                Assert.StartsWith("ファイル名が入力されていません。", dialogs.Messages.Single());
             }
         }
 
@@ -146,6 +164,9 @@ namespace D_Manager.Tests
             using (App app = new App(App.Sample))
             {
                 App.ClickNode(app.Tree("音楽"), "アルバム 1");
+                // With nothing selected, nothing is deleted and the cursor is not left waiting.
+                App.ClickMenu(app.Tabs.ListView_SelectedMenuItem, "ファイルを削除する");
+                Assert.NotEqual(Cursors.WaitCursor, app.Form.Cursor);
                 app.List("音楽").Items[0].Selected = true;
                 RightClickList(app.List("音楽"));
                 App.ClickMenu(app.Tabs.ListView_SelectedMenuItem, "ファイルを削除する");

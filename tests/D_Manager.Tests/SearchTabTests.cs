@@ -38,25 +38,31 @@ namespace D_Manager.Tests
         [Fact]
         public void AddSearchWord()
         {
-            using (new Dialogs(form =>
+            System.Action<Form> word(string text) => form =>
             {
                 Dialogs.Find<ComboBox>(form, "cboxCategory").SelectedItem = "音楽";
                 Dialogs.Find<ComboBox>(form, "cboxColumn").SelectedItem = "タグ";
-                Dialogs.Find<TextBox>(form, "tboxWord").Text = "live";
+                Dialogs.Find<TextBox>(form, "tboxWord").Text = text;
                 Dialogs.Find<Button>(form, "button1").PerformClick();
-            }))
+                if (form.DialogResult != DialogResult.OK) form.DialogResult = DialogResult.Cancel;
+            };
+            using (Dialogs dialogs = new Dialogs(word("live"), word("a  b"), word("a  b"), word("   "), word("x")))
             using (App app = new App(App.Sample))
             {
                 app.Click("tsbtnAddSearchWord");
                 Assert.Equal(new[] { "音楽> タグ> live" }, App.Texts(app.Tree("検索")));
                 Assert.Equal(new[] { "音楽|タグ|live" }, Words(app));
+                // A word with two spaces is found again when entered again; a word of blanks does not stop the next one.
+                for (int i = 0; i < 4; i++) app.Click("tsbtnAddSearchWord");
+                Assert.Equal(new[] { "既に登録されています。" }, dialogs.Messages);
+                Assert.Contains("音楽> タグ> x", App.Texts(app.Tree("検索")));
                 app.Form.Close();
 
                 frmMain form = App.Show();
                 DiscTabCtrlEx dtc = (DiscTabCtrlEx)App.Get(form, "dtc");
                 TabControl tabs = dtc.TabControl;
                 Assert.Equal("検索", tabs.TabPages["検索"].Tag);
-                Assert.Equal(new[] { "音楽> タグ> live" }, App.Texts(dtc.GetTreeView(tabs.TabPages.IndexOfKey("検索"))));
+                Assert.Equal(new[] { "音楽> タグ> ", "音楽> タグ> a  b", "音楽> タグ> live", "音楽> タグ> x" }, App.Texts(dtc.GetTreeView(tabs.TabPages.IndexOfKey("検索"))).OrderBy(t => t, System.StringComparer.Ordinal));
                 Assert.Equal(new[] { "アルバム 1", "アルバム 2" }, App.Texts(dtc.GetTreeView(0)));
                 form.Close();
             }
@@ -66,7 +72,7 @@ namespace D_Manager.Tests
         [Fact]
         public void ClickSearchWord()
         {
-            using (new Dialogs())
+            using (Dialogs dialogs = new Dialogs())
             using (App app = WithWords("全てのカテゴリ|ファイル名|live", "音楽|ファイル名|live -take", "映画|ファイル名|mp3"))
             {
                 App.ClickNode(app.Tree("検索"), "全てのカテゴリ> ファイル名> live");
@@ -76,6 +82,10 @@ namespace D_Manager.Tests
                 Assert.Equal("アルバム 1", app.List("検索").Items[0].Text);
                 App.ClickNode(app.Tree("検索"), "映画> ファイル名> mp3");
                 Assert.Empty(app.List("検索").Items);
+                // A quote in a word is part of the word, not the end of the filter.
+                app.Tabs.SetSearchFileToListView("全てのカテゴリ", "ファイル名", "song's");
+                Assert.Empty(app.List("検索").Items);
+                Assert.Empty(dialogs.Messages);
             }
         }
 

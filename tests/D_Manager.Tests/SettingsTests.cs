@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -141,6 +142,19 @@ namespace D_Manager.Tests
             Assert.Equal(new[] { "ディスク 2", "ディスク 10", "ディスク 9" }, Order("ディスク番号", true));
             Assert.Equal(new[] { "ディスク 2", "ディスク 9", "ディスク 10" }, Order("ディスク名", true));
             Assert.Equal(new[] { "ディスク 10", "ディスク 9", "ディスク 2" }, Order("ディスク名", false));
+
+            // Equal names are equal, a name that ends after the number comes first either way round, and a number too
+            // long for a long is compared as text without a message.
+            using (Dialogs dialogs = new Dialogs())
+            {
+                TVSort byName = new TVSort("ディスク名", true);
+                System.Windows.Forms.TreeNode a = new System.Windows.Forms.TreeNode("ディスク 1"), b = new System.Windows.Forms.TreeNode("ディスク 1");
+                System.Windows.Forms.TreeNode c = new System.Windows.Forms.TreeNode("ディスク 1 裏"), d = new System.Windows.Forms.TreeNode("ディスク 123456789012345678901");
+                Assert.Equal(0, byName.Compare(a, b));
+                Assert.Equal(new[] { -1, 1 }, new[] { Math.Sign(byName.Compare(a, c)), Math.Sign(byName.Compare(c, a)) });
+                Assert.Equal(new[] { -1, 1 }, new[] { Math.Sign(byName.Compare(a, d)), Math.Sign(byName.Compare(d, a)) });
+                Assert.Empty(dialogs.Messages);
+            }
         }
     }
 }
