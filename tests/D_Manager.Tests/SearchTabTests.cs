@@ -177,6 +177,30 @@ namespace D_Manager.Tests
             }
         }
 
+        // A separator set in the settings file builds the word nodes, and the sort at the start keeps it and the words.
+        [Fact]
+        public void SeparatorFromSettingsIsKept()
+        {
+            using (Dialogs dialogs = new Dialogs())
+            {
+                using (App app = WithWords("音楽|ファイル名|live", "全てのカテゴリ|ファイル名|mp3")) app.Cfg.TabPageSettings["検索"].SearchWordSettings.AutoSort = true;
+                System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+                doc.Load(App.SettingsPath);
+                System.Xml.XmlNode tree = doc.SelectSingleNode("/設定/コントロール設定/タブ設定[名前='検索']/ツリービュー/コントロール[名前='検索']");
+                tree.AppendChild(doc.CreateElement("検索ワード")).AppendChild(doc.CreateElement("区切り文字")).InnerText = "|";
+                doc.Save(App.SettingsPath);
+                frmMain form = App.Show();
+                DiscTabCtrlEx dtc = (DiscTabCtrlEx)App.Get(form, "dtc");
+                SettingData cfg = (SettingData)App.Get(form, "cfg");
+                Assert.Equal(new[] { "全てのカテゴリ|ファイル名|mp3", "音楽|ファイル名|live" }, App.Texts(dtc.GetTreeView(dtc.TabControl.TabPages.IndexOfKey("検索"))));
+                SearchWordSettings words = cfg.TabPageSettings["検索"].SearchWordSettings;
+                Assert.Equal(new[] { "|", "音楽 live" }, new[] { words.OutputNeedle, words[1].CategoryName + " " + words[1].SearchWord });
+                Assert.True(words.AutoSort);
+                Assert.Empty(dialogs.Messages);
+                form.Close();
+            }
+        }
+
         // A search word of blanks is refused with a message, and so is a column the file table lacks.
         [Fact]
         public void SearchMistakesAreReported()
