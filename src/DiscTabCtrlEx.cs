@@ -1297,7 +1297,7 @@ namespace D_Manager
                 String TabTitle = tPage.Text;
                 int swCount = this.cfg.TabPageSettings[TabTitle].SearchWordSettings.Count;
                 // The saved search-word list is rebuilt from the node order just sorted, so that
-                // the settings keep the same order as the tree. The count read two lines up is
+                // the settings keep the same order as the tree. The count read above is
                 // overwritten before it is used. The separator and auto-sort are kept.
                 String out_need = cfg.TabPageSettings[TabTitle].SearchWordSettings.OutputNeedle;
                 bool autoSort = cfg.TabPageSettings[TabTitle].SearchWordSettings.AutoSort;
