@@ -24,7 +24,7 @@ namespace D_Manager.Tests
             return files.Select("ディスク番号=" + disc).Select(r => r["ファイル名"].ToString()).OrderBy(n => n).ToArray();
         }
 
-        // Job 7: a disc clicked lists its files, and Down lists the next disc's.
+        // A disc clicked lists its files, and Down lists the next disc's.
         [Fact]
         public void ClickDiscListsFiles()
         {
@@ -40,7 +40,7 @@ namespace D_Manager.Tests
             }
         }
 
-        // Job 8: frmDiscDataEdit changes the disc; a new category moves it to that tab.
+        // frmDiscDataEdit changes the disc; a new category moves it to that tab.
         [Fact]
         public void EditDisc()
         {
@@ -65,7 +65,7 @@ namespace D_Manager.Tests
             }
         }
 
-        // Job 9: ディスクを削除する removes the disc with its files.
+        // ディスクを削除する removes the disc with its files.
         [Fact]
         public void DeleteDisc()
         {
@@ -93,7 +93,7 @@ namespace D_Manager.Tests
             }
         }
 
-        // Job 10: このディスクにファイルを追加する adds a file row numbered after the disc's others.
+        // このディスクにファイルを追加する adds a file row numbered after the disc's others.
         [Fact]
         public void AddFileByHand()
         {
@@ -124,7 +124,7 @@ namespace D_Manager.Tests
             }
         }
 
-        // Job 11: ファイルを編集する edits the selected files, one tab each.
+        // ファイルを編集する edits the selected files, one tab each.
         [Fact]
         public void EditSeveralFiles()
         {
@@ -156,7 +156,7 @@ namespace D_Manager.Tests
             }
         }
 
-        // Job 12: ファイルを削除する removes the selected files.
+        // ファイルを削除する removes the selected files.
         [Fact]
         public void DeleteFiles()
         {
@@ -175,7 +175,7 @@ namespace D_Manager.Tests
             }
         }
 
-        // Job 13: bulk change of the selected files' サイズ and コメント, and of the selected discs' 作成日時 and カテゴリ (not an empty one).
+        // Bulk change of the selected files' サイズ and コメント, and of the selected discs' 作成日時 and カテゴリ (not an empty one).
         [Fact]
         public void BulkChange()
         {
@@ -236,7 +236,7 @@ namespace D_Manager.Tests
             }
         }
 
-        // Job 14: the selected discs' tracks are numbered from the start value, in list order.
+        // The selected discs' tracks are numbered from the start value, in list order.
         [Fact]
         public void NumberTracks()
         {
@@ -257,7 +257,7 @@ namespace D_Manager.Tests
             }
         }
 
-        // Job 15: ファイル名をコピーする puts the selected names on the clipboard.
+        // ファイル名をコピーする puts the selected names on the clipboard.
         [Fact]
         public void CopyFileNames()
         {
@@ -272,7 +272,7 @@ namespace D_Manager.Tests
             }
         }
 
-        // Job 16: a disc dropped on another category's tree, as a node or as disc-list rows, moves there.
+        // A disc dropped on another category's tree, as a node or as disc-list rows, moves there.
         [Fact]
         public void DragDiscToAnotherCategory()
         {
@@ -303,7 +303,7 @@ namespace D_Manager.Tests
             }
         }
 
-        // Job 17: a header click sorts and a second reverses; the tree follows its settings; widths and splitter are kept.
+        // A header click sorts and a second reverses; the tree follows its settings; widths and splitter are kept.
         [Fact]
         public void SortingAndLayoutAreKept()
         {
@@ -334,7 +334,7 @@ namespace D_Manager.Tests
             }
         }
 
-        // Job 18: the tooltip over a file row shows its details.
+        // The tooltip over a file row shows its details.
         [Fact]
         public void FileTooltip()
         {

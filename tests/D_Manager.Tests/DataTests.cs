@@ -24,7 +24,7 @@ namespace D_Manager.Tests
             return db;
         }
 
-        // Job 29: rows added, changed and deleted are saved to the .mdb; Close removes the working copy.
+        // Rows added, changed and deleted are saved to the .mdb; Close removes the working copy.
         [Fact]
         public void DatabaseRoundTrip()
         {

@@ -31,7 +31,7 @@ namespace D_Manager.Tests
             Dialogs.Find<Button>(form, button).PerformClick();
         }
 
-        // Job 23: a drive read as a new disc of a category, with the filters, the depth and the default name.
+        // A drive read as a new disc of a category, with the filters, the depth and the default name.
         [Fact]
         public void ReadDriveAsNewDisc()
         {
@@ -50,7 +50,7 @@ namespace D_Manager.Tests
             }
         }
 
-        // Job 24: このディスクにドライブから追加する adds the drive's files to the chosen disc.
+        // このディスクにドライブから追加する adds the drive's files to the chosen disc.
         [Fact]
         public void AddDriveToDisc()
         {
@@ -66,7 +66,7 @@ namespace D_Manager.Tests
             }
         }
 
-        // Job 25: このディスクにフォルダから追加する reads a registered folder into the disc.
+        // このディスクにフォルダから追加する reads a registered folder into the disc.
         [Fact]
         public void AddFolderToDisc()
         {
@@ -84,7 +84,7 @@ namespace D_Manager.Tests
             }
         }
 
-        // Job 26: a text file's lines become discs (registered names and number-only lines) and their files.
+        // A text file's lines become discs (registered names and number-only lines) and their files.
         [Fact]
         public void ImportTextFile()
         {
@@ -153,7 +153,7 @@ namespace D_Manager.Tests
             Dialogs.Find<Button>(form, "btnOK").PerformClick();
         }
 
-        // Job 27: discs, then files, from CSV files; new categories get their tabs.
+        // Discs, then files, from CSV files; new categories get their tabs.
         [Fact]
         public void ImportCsvFiles()
         {

@@ -11,7 +11,7 @@ namespace D_Manager.Tests
     /// <summary>The main window's own jobs: start, save, exit, add a tab, tab click, settings.</summary>
     public class MainFormTests
     {
-        // Job 1: settings made when missing, the catalogue beside the program, a tab a category, the 検索 tab.
+        // Settings made when missing, the catalogue beside the program, a tab a category, the 検索 tab.
         [Fact]
         public void StartOpensTheCatalogue()
         {
@@ -38,7 +38,7 @@ namespace D_Manager.Tests
             finally { File.Delete(database); }
         }
 
-        // Job 2: 保存 and Ctrl+S write the changes; they are there after a restart.
+        // 保存 and Ctrl+S write the changes; they are there after a restart.
         [Fact]
         public void SaveKeepsChangesAfterRestart()
         {
@@ -61,7 +61,7 @@ namespace D_Manager.Tests
             }
         }
 
-        // Job 3: closing with changes asks; キャンセル stays open, いいえ drops them, はい saves; the window's place comes back.
+        // Closing with changes asks; キャンセル stays open, いいえ drops them, はい saves; the window's place comes back.
         [Fact]
         public void ExitAsksAndKeepsTheWindowPlace()
         {
@@ -94,7 +94,7 @@ namespace D_Manager.Tests
             }
         }
 
-        // Job 4: カテゴリの追加 adds and shows the tab; prohibited characters are refused, an existing name adds nothing.
+        // カテゴリの追加 adds and shows the tab; prohibited characters are refused, an existing name adds nothing.
         [Fact]
         public void AddCategoryTab()
         {
@@ -124,7 +124,7 @@ namespace D_Manager.Tests
             }
         }
 
-        // Job 5: a category tab clicked lists its discs when its settings (or the default's) say so.
+        // A category tab clicked lists its discs when its settings (or the default's) say so.
         [Fact]
         public void TabClickListsDiscs()
         {
@@ -143,7 +143,7 @@ namespace D_Manager.Tests
             }
         }
 
-        // Job 5: a tab visited again lists its discs under the column header, as the screen shows it.
+        // A tab visited again lists its discs under the column header, as the screen shows it.
         [Fact]
         public void TabVisitedAgainShowsTheHeader()
         {
@@ -165,7 +165,7 @@ namespace D_Manager.Tests
             }
         }
 
-        // Job 6: the settings form's pages are saved on OK and the tabs show them.
+        // The settings form's pages are saved on OK and the tabs show them.
         [Fact]
         public void SettingsFormSavesAndShows()
         {

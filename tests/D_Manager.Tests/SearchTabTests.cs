@@ -34,7 +34,7 @@ namespace D_Manager.Tests
             return lView.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).OrderBy(n => n).ToArray();
         }
 
-        // Job 19: 検索ワードの追加 puts the word in the tree and the settings; it is there after a restart.
+        // 検索ワードの追加 puts the word in the tree and the settings; it is there after a restart.
         [Fact]
         public void AddSearchWord()
         {
@@ -68,7 +68,7 @@ namespace D_Manager.Tests
             }
         }
 
-        // Job 20: a word clicked lists the files whose column holds all its words, without '-' words, in its category or all.
+        // A word clicked lists the files whose column holds all its words, without '-' words, in its category or all.
         [Fact]
         public void ClickSearchWord()
         {
@@ -89,7 +89,7 @@ namespace D_Manager.Tests
             }
         }
 
-        // Job 21: このワードを編集する, このワードを削除する and a word dragged onto another; the settings follow.
+        // このワードを編集する, このワードを削除する and a word dragged onto another; the settings follow.
         [Fact]
         public void EditDeleteAndReorderWords()
         {
@@ -117,7 +117,7 @@ namespace D_Manager.Tests
             }
         }
 
-        // Job 22: このファイルが属するディスクを表示 opens the found file's disc in its category tab.
+        // このファイルが属するディスクを表示 opens the found file's disc in its category tab.
         [Fact]
         public void ShowDiscOfFoundFile()
         {

@@ -10,7 +10,7 @@ namespace D_Manager.Tests
 
     public class SettingsTests
     {
-        // Job 28: everything SettingData writes is read back the same at the next start.
+        // Everything SettingData writes is read back the same at the next start.
         [Fact]
         public void SettingsRoundTrip()
         {
