@@ -284,7 +284,7 @@ namespace D_Manager
             ToolStripSeparator Separator = new ToolStripSeparator();
 
             #region リストビューの右クリック・メニュー
-            ContextMenuStrip cmsDiskioListView = new ContextMenuStrip();
+            ContextMenuStrip cmsListView = new ContextMenuStrip();
             ToolStripMenuItem cmsItemChange = new ToolStripMenuItem("一括変更");
             cmsItemChange.Name = "一括変更";
             cmsItemChange.DropDown.Items.Add("種類", null, this.一括変更ToolStripMenuItem_Click);
@@ -303,30 +303,30 @@ namespace D_Manager
             switch (Mode)
             {
                 case "ディスク"://ディスクの内容の一括変更を表示
-                    cmsDiskioListView.Items.Add("選択アイテムのトラック番号を上から連番で割り振る", null, this.トラック番号連番入力ToolStripMenuItem_Click);
-                    cmsDiskioListView.Items.Add(cmsContentsChange);
-                    cmsDiskioListView.Items.Add(Separator);
-                    cmsDiskioListView.Items.Add("ディスクを編集する...", null, this.ディスクの編集ToolStripMenuItem_Click);
-                    cmsDiskioListView.Items.Add("ディスクを削除する", null, this.ディスクの削除ToolStripMenuItem_Click);
-                    this.cmsListView_SelectedMenuItem = cmsDiskioListView;
+                    cmsListView.Items.Add("選択アイテムのトラック番号を上から連番で割り振る", null, this.トラック番号連番入力ToolStripMenuItem_Click);
+                    cmsListView.Items.Add(cmsContentsChange);
+                    cmsListView.Items.Add(Separator);
+                    cmsListView.Items.Add("ディスクを編集する...", null, this.ディスクの編集ToolStripMenuItem_Click);
+                    cmsListView.Items.Add("ディスクを削除する", null, this.ディスクの削除ToolStripMenuItem_Click);
+                    this.cmsListView_SelectedMenuItem = cmsListView;
                     // Each call builds a new menu and replaces the previous one.
                     return;
                 case "ファイル"://ファイルの一括変更を表示
-                    cmsDiskioListView.Items.Add("ファイル名をコピーする", null, this.ファイル名のコピーToolStripMenuItem_Click);
-                    cmsDiskioListView.Items.Add(Separator);
-                    cmsDiskioListView.Items.Add(cmsItemChange);
-                    cmsDiskioListView.Items.Add("ファイルを編集する...", null, this.ファイルの編集ToolStripMenuItem_Click);
-                    cmsDiskioListView.Items.Add("ファイルを削除する", null, this.ファイルの削除ToolStripMenuItem_Click);
-                    this.cmsListView_SelectedMenuItem = cmsDiskioListView;
+                    cmsListView.Items.Add("ファイル名をコピーする", null, this.ファイル名のコピーToolStripMenuItem_Click);
+                    cmsListView.Items.Add(Separator);
+                    cmsListView.Items.Add(cmsItemChange);
+                    cmsListView.Items.Add("ファイルを編集する...", null, this.ファイルの編集ToolStripMenuItem_Click);
+                    cmsListView.Items.Add("ファイルを削除する", null, this.ファイルの削除ToolStripMenuItem_Click);
+                    this.cmsListView_SelectedMenuItem = cmsListView;
                     return;
                 case "検索"://検索地のファイルの一括変更
-                    cmsDiskioListView.Items.Add("ファイル名をコピーする", null, this.ファイル名のコピーToolStripMenuItem_Click);
-                    cmsDiskioListView.Items.Add("このファイルが属するディスクを表示", null, this.このファイルが属するディスクを表示ToolStripMenuItem_Click);
-                    cmsDiskioListView.Items.Add(Separator);
-                    cmsDiskioListView.Items.Add(cmsItemChange);
-                    cmsDiskioListView.Items.Add("ファイルを編集する...", null, this.ファイルの編集ToolStripMenuItem_Click);
-                    cmsDiskioListView.Items.Add("ファイルを削除する", null, this.ファイルの削除ToolStripMenuItem_Click);
-                    this.cmsListView_SelectedMenuItem = cmsDiskioListView;
+                    cmsListView.Items.Add("ファイル名をコピーする", null, this.ファイル名のコピーToolStripMenuItem_Click);
+                    cmsListView.Items.Add("このファイルが属するディスクを表示", null, this.このファイルが属するディスクを表示ToolStripMenuItem_Click);
+                    cmsListView.Items.Add(Separator);
+                    cmsListView.Items.Add(cmsItemChange);
+                    cmsListView.Items.Add("ファイルを編集する...", null, this.ファイルの編集ToolStripMenuItem_Click);
+                    cmsListView.Items.Add("ファイルを削除する", null, this.ファイルの削除ToolStripMenuItem_Click);
+                    this.cmsListView_SelectedMenuItem = cmsListView;
                     return;
             }
             #endregion
@@ -530,11 +530,11 @@ namespace D_Manager
             {
                 tView.BeginUpdate();
                 DataRow[] dr = this.tblDisc.Select("ディスク番号=" + DiscNumber);
-                TreeNode nodes = new TreeNode();
-                nodes.Name = dr[0]["ディスク番号"].ToString();
-                nodes.Text = dr[0]["ディスク名"].ToString();
-                nodes.Tag = dr[0]["トラック番号"].ToString();
-                tView.Nodes.Add(nodes);
+                TreeNode node = new TreeNode();
+                node.Name = dr[0]["ディスク番号"].ToString();
+                node.Text = dr[0]["ディスク名"].ToString();
+                node.Tag = dr[0]["トラック番号"].ToString();
+                tView.Nodes.Add(node);
             }
             catch (Exception ex)
             { MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error); }
@@ -1151,11 +1151,11 @@ namespace D_Manager
             {
                 // All items are assumed to belong to the first item's list. An empty array throws
                 // and ends in the error message.
-                ListView Items1 = (ListView)Items[0].ListView;
+                ListView lView = Items[0].ListView;
                 int FileColumnIndex = -1;
-                for (int i = 0; i < Items1.Columns.Count; i++)
+                for (int i = 0; i < lView.Columns.Count; i++)
                 {
-                    if (Items1.Columns[i].Text == "ファイル名")
+                    if (lView.Columns[i].Text == "ファイル名")
                     {
                         FileColumnIndex = i;
                         break;
@@ -1400,15 +1400,15 @@ namespace D_Manager
                 this.InfoLabel.Text = "ディスクを削除中...";
                 this.MainForm.Update();
                 lView = GetListView(TabControl.SelectedIndex);
-                String strColumn = "";
+                String strDN = "";
                 tView.BeginUpdate();
                 lView.BeginUpdate();
                 if (tView.SelectedNode != null && treeFocused)
                 {
-                    strColumn = tView.SelectedNode.Name;
+                    strDN = tView.SelectedNode.Name;
                     // Deleting from the tree also removes the disc's file rows. The list is
                     // cleared because it showed that disc's files.
-                    this.DeleteDiscAndFile(strColumn);
+                    this.DeleteDiscAndFile(strDN);
                     lView.Clear();
                 }
                 else
@@ -1423,8 +1423,8 @@ namespace D_Manager
                     {
                         // On a disc list, the item's Name is the disc number set in
                         // SetDiscToListView.
-                        strColumn = Element.Name;
-                        this.DeleteDiscAndFile(strColumn);
+                        strDN = Element.Name;
+                        this.DeleteDiscAndFile(strDN);
                         this.tspBar.Value += 1;
                     }
                     // The disc list is rebuilt from the table after all deletions instead of
@@ -1533,8 +1533,8 @@ namespace D_Manager
                 {
                     if (lView.Columns[0].Text == "ディスク名")
                     {
-                        SearchWordSettings tp = this.cfg.TabPageSettings[this.TabControl.SelectedTab.Text].SearchWordSettings;
-                        String[] strNp = this.GetSearchWord(tView.SelectedNode.Text, tp.OutputNeedle);
+                        SearchWordSettings swSettings = this.cfg.TabPageSettings[this.TabControl.SelectedTab.Text].SearchWordSettings;
+                        String[] strNp = this.GetSearchWord(tView.SelectedNode.Text, swSettings.OutputNeedle);
                         // A search list is rebuilt by repeating the selected search word's query,
                         // not by reloading one disc.
                         this.SetSearchFileToListView(strNp[0], strNp[1], strNp[2]);
@@ -1639,9 +1639,9 @@ namespace D_Manager
             {
                 TreeView tView = GetTreeView(TabControl.SelectedIndex);
                 String strTabTitle = TabControl.SelectedTab.Text;
-                String WantToAutCompleteInputWord = cfg.TabPageSettings[strTabTitle].SearchWordSettings.OutputNeedle;
+                String outputNeedle = cfg.TabPageSettings[strTabTitle].SearchWordSettings.OutputNeedle;
                 // The needle is trimmed here, but not in the delete handler.
-                String[] ary_search = tView.SelectedNode.Text.Split(WantToAutCompleteInputWord.Trim().ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                String[] ary_search = tView.SelectedNode.Text.Split(outputNeedle.Trim().ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
                 // The category choices are "全てのカテゴリ" first, then every category tab name.
                 ArrayList AutoCompleteArrayData = new ArrayList();
                 AutoCompleteArrayData.Add("全てのカテゴリ");
@@ -1684,9 +1684,9 @@ namespace D_Manager
             {
                 TreeView tView = GetTreeView(TabControl.SelectedIndex);
                 String strTabTitle = TabControl.SelectedTab.Text;
-                String WantToAutCompleteInputWord = cfg.TabPageSettings[strTabTitle].SearchWordSettings.OutputNeedle;
+                String outputNeedle = cfg.TabPageSettings[strTabTitle].SearchWordSettings.OutputNeedle;
                 // Splitting uses the untrimmed needle characters.
-                String[] ary_search = tView.SelectedNode.Text.Split(WantToAutCompleteInputWord.ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                String[] ary_search = tView.SelectedNode.Text.Split(outputNeedle.ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
                 String CategoryName = ary_search[0];
                 String ColumnName = ary_search[1];
                 String Word = "";
@@ -1718,7 +1718,6 @@ namespace D_Manager
                 // Copy all selected items.
                 for (int i = 0; i < lView.SelectedItems.Count; i++)
                 {
-                    lvitem[i] = new ListViewItem();
                     // The same item is stored, not a copy.
                     lvitem[i] = lView.SelectedItems[i];
                 }
@@ -1882,8 +1881,8 @@ namespace D_Manager
                         // check.
                         dr[0][item.Text] = value;
                     }
-                    SearchWordSettings tp = this.cfg.TabPageSettings[this.TabControl.SelectedTab.Text].SearchWordSettings;
-                    String[] strNp = tView.SelectedNode.Text.Split(tp.OutputNeedle.ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                    SearchWordSettings swSettings = this.cfg.TabPageSettings[this.TabControl.SelectedTab.Text].SearchWordSettings;
+                    String[] strNp = tView.SelectedNode.Text.Split(swSettings.OutputNeedle.ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
                     // The search is run again from the selected word node, so that the edited rows
                     // are shown or dropped by the same filter.
                     this.SetSearchFileToListView(strNp[0].Trim(), strNp[1].Trim(), strNp[2].Trim());
@@ -1959,24 +1958,24 @@ namespace D_Manager
             String strFolder = item.Text;
             TreeView tView = GetTreeView(this.TabControl.SelectedIndex);
             if (tView.SelectedNode == null) { return; }
-            Int64 index;
+            Int64 discNumber;
             // Only numeric disc names pass on to the import.
-            if (!Int64.TryParse(tView.SelectedNode.Name, out index)) { return; }
+            if (!Int64.TryParse(tView.SelectedNode.Name, out discNumber)) { return; }
             try
             {
                 this.frmMain.Cursor = Cursors.WaitCursor;
-                int i;
+                int level;
                 // The folder is read one level deep unless subfolder reading is switched on.
-                if (cfg.ReadSubDirectory) { i = cfg.ReadSubDirectoryLevel; }
-                else { i = 1; }
+                if (cfg.ReadSubDirectory) { level = cfg.ReadSubDirectoryLevel; }
+                else { level = 1; }
                 // The main form adds the folder's files to this disc. A false result shows no
                 // message.
-                if (this.frmMain.AddDirectoriesToDataSet(index, strFolder, i))
+                if (this.frmMain.AddDirectoriesToDataSet(discNumber, strFolder, level))
                 {
                     MessageBox.Show("ファイルを追加しました。", "報告", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     this.frmMain.EditedData = true;
                     // The file list reloads for this disc.
-                    this.SetFileToListView(index.ToString(), TabControl.SelectedIndex);
+                    this.SetFileToListView(discNumber.ToString(), TabControl.SelectedIndex);
                 }
             }
             catch (Exception) { MessageBox.Show("フォルダが存在しないか、フォルダにファイルがありません。", "報告", MessageBoxButtons.OK, MessageBoxIcon.Warning); }
@@ -2231,8 +2230,8 @@ namespace D_Manager
                         this.MainForm.Cursor = Cursors.WaitCursor;
                         if (this.TabControl.SelectedTab.Tag != null && this.TabControl.SelectedTab.Tag.ToString() == "検索")
                         {
-                            SearchWordSettings sw_sw = cfg.TabPageSettings[this.TabControl.SelectedTab.Text].SearchWordSettings;
-                            String[] strNp = this.GetSearchWord(tn.Text, sw_sw.OutputNeedle);
+                            SearchWordSettings swSettings = cfg.TabPageSettings[this.TabControl.SelectedTab.Text].SearchWordSettings;
+                            String[] strNp = this.GetSearchWord(tn.Text, swSettings.OutputNeedle);
                             this.SetSearchFileToListView(strNp[0].Trim(), strNp[1].Trim(), strNp[2].Trim());
                         }
                         else { this.SetFileToListView(tn.Name, TabControl.SelectedIndex); }
@@ -2288,8 +2287,8 @@ namespace D_Manager
                 TreeView tView = (TreeView)sender;
                 if ((e.KeyCode == Keys.Up || e.KeyCode == Keys.Down) && tView.SelectedNode != null)
                 {
-                    SearchWordSettings sw_sw = cfg.TabPageSettings[this.TabControl.SelectedTab.Text].SearchWordSettings;
-                    this.SetListViewFromSearchWord(tView.SelectedNode.Text, sw_sw.OutputNeedle);
+                    SearchWordSettings swSettings = cfg.TabPageSettings[this.TabControl.SelectedTab.Text].SearchWordSettings;
+                    this.SetListViewFromSearchWord(tView.SelectedNode.Text, swSettings.OutputNeedle);
                 }
             }
             catch (Exception ex) { MessageBox.Show(ex.Message, "エラー報告", MessageBoxButtons.OK, MessageBoxIcon.Error); }
@@ -2324,31 +2323,30 @@ namespace D_Manager
                         TreeNode tn2 = tView.GetNodeAt(tView.PointToClient(new Point(e.X, e.Y)));
                         if (tn2 != null)
                         {
-                            SearchWordSettings sw_sw = cfg.TabPageSettings[tab.Text].SearchWordSettings;
-                            String[] ary_s1 = this.GetSearchWord(tn.Text, sw_sw.OutputNeedle);
+                            SearchWordSettings swSettings = cfg.TabPageSettings[tab.Text].SearchWordSettings;
+                            String[] ary_s1 = this.GetSearchWord(tn.Text, swSettings.OutputNeedle);
                             // Words are matched by all three parts.
-                            int n1 = sw_sw.IndexOf(ary_s1[0], ary_s1[1], ary_s1[2]);
+                            int n1 = swSettings.IndexOf(ary_s1[0], ary_s1[1], ary_s1[2]);
                             if (n1 < 0) { return; }
-                            swData s1 = sw_sw[n1];
+                            swData s1 = swSettings[n1];
                             swData ss1 = new swData(s1.CategoryName, s1.ColumnName, s1.SearchWord);
                             // The dragged entry is removed from the settings list before the drop
                             // target's index is looked up. n2 therefore already reflects the
                             // shorter list, and inserting at n2 puts the entry just before the
                             // target, matching the tree.
-                            sw_sw.RemoveAt(n1);
-                            String[] ary_s2 = this.GetSearchWord(tn2.Text, sw_sw.OutputNeedle);
-                            int n2 = sw_sw.IndexOf(ary_s2[0], ary_s2[1], ary_s2[2]);
+                            swSettings.RemoveAt(n1);
+                            String[] ary_s2 = this.GetSearchWord(tn2.Text, swSettings.OutputNeedle);
+                            int n2 = swSettings.IndexOf(ary_s2[0], ary_s2[1], ary_s2[2]);
                             // If the target word is not found, the dragged entry has already been
                             // removed from the settings list and is not restored.
                             if (n2 < 0) { return; }
-                            sw_sw.Insert(n2, ss1);
+                            swSettings.Insert(n2, ss1);
                             // The dragged node is cloned before removal, because a TreeNode cannot
                             // be inserted while it still belongs to a tree. The clone is placed at
                             // the drop target's index, so it lands above the target.
                             TreeNode t1 = (TreeNode)tn.Clone();
                             tn.Remove();
                             tView.Nodes.Insert(tn2.Index, t1);
-                            tn.Remove();
                         }
                         // Search words never go on to a disc move.
                         return;
@@ -2415,7 +2413,7 @@ namespace D_Manager
             {
                 TreeView tView = (TreeView)sender;
                 // The drag blocks until it is dropped or cancelled.
-                DragDropEffects dde = tView.DoDragDrop(e.Item, DragDropEffects.Move);
+                tView.DoDragDrop(e.Item, DragDropEffects.Move);
             }
             catch (Exception ex) { MessageBox.Show(ex.Message, "エラー報告", MessageBoxButtons.OK, MessageBoxIcon.Error); }
         }
@@ -2587,7 +2585,6 @@ namespace D_Manager
                     {
                         for (int i = 0; i < lView.SelectedItems.Count; i++)
                         {
-                            this.DragListViewItems[i] = new ListViewItem();
                             // The array holds the list's own items, not copies. Setting Tag here
                             // changes the live items in the list view.
                             this.DragListViewItems[i] = lView.SelectedItems[i];
@@ -2665,7 +2662,7 @@ namespace D_Manager
         {
             try
             {
-                ListView lView = (ListView)sender; ;
+                ListView lView = (ListView)sender;
                 switch (e.KeyCode)
                 {
                     //デリートキーが押された場合の処理
