@@ -115,20 +115,17 @@ namespace D_Manager
         /// </summary>
         public SplitContainer GetSplitContainer(int TabIndex)
         {
-            SplitContainer psContainer;//返り値となるスプリットコンテナを取得
-
             // An out-of-range TabIndex throws inside the try and comes back as null, the same as a
             // tab with no SplitContainer.
             try
             {
                 //該当するタブコントロールのコントロールを捉える
-                foreach (Control xVariable in TabControl.TabPages[TabIndex].Controls)
+                foreach (Control control in TabControl.TabPages[TabIndex].Controls)
                 {
                     //打ち込まれたコントロールがスプリットコンテナの時
-                    if (xVariable is SplitContainer)
+                    if (control is SplitContainer)
                     {
-                        psContainer = (SplitContainer)xVariable;
-                        return psContainer;
+                        return (SplitContainer)control;
                     }
                 }
             }
@@ -149,29 +146,19 @@ namespace D_Manager
             // Unlike GetSplitContainer, this lookup has no try, so an out-of-range TabIndex throws
             // to the caller. It returns null when the tab has no SplitContainer or no TreeView in
             // Panel1.
-            Control xControls;
-            SplitContainer psContainer;
-            TreeView ptView;//返り値となるツリービューを取得
-
             //該当タブコントロールが持つコントロールを全て捉える
-            foreach (Control xVariable in TabControl.TabPages[TabIndex].Controls)
+            foreach (Control control in TabControl.TabPages[TabIndex].Controls)
             {
-                xControls = xVariable;
-
                 //打ち込まれたコントロールがスプリットコンテナの時
-                if (xControls is SplitContainer)
+                if (control is SplitContainer)
                 {
-                    psContainer = (SplitContainer)xControls;
-
                     //該当するタブコントロールのツリービューを捉える
-                    foreach (Control yVariable in psContainer.Panel1.Controls)
+                    foreach (Control panelControl in ((SplitContainer)control).Panel1.Controls)
                     {
                         //打ち込まれたコントロールがツリービューの時
-                        if (yVariable is TreeView)
+                        if (panelControl is TreeView)
                         {
-                            ptView = (TreeView)yVariable;
-
-                            return ptView;
+                            return (TreeView)panelControl;
                         }
                     }
                 }
@@ -184,29 +171,19 @@ namespace D_Manager
         {
             // An out-of-range TabIndex throws to the caller. It returns null when the tab has no
             // SplitContainer or no ListView in Panel2.
-            Control xControls;
-            SplitContainer psContainer;
-            ListView plView;//返り値となるリストビューを取得
-
             //該当タブコントロールが持つコントロールを全て捉える
-            foreach (Control xVariable in TabControl.TabPages[TabIndex].Controls)
+            foreach (Control control in TabControl.TabPages[TabIndex].Controls)
             {
-                xControls = xVariable;
-
                 //打ち込まれたコントロールがスプリットコンテナの時
-                if (xControls is SplitContainer)
+                if (control is SplitContainer)
                 {
-                    psContainer = (SplitContainer)xControls;
-
                     //該当するタブコントロールのリストビューを捉える
-                    foreach (Control yVariable in psContainer.Panel2.Controls)
+                    foreach (Control panelControl in ((SplitContainer)control).Panel2.Controls)
                     {
                         //打ち込まれたコントロールがリストビューの時
-                        if (yVariable is ListView)
+                        if (panelControl is ListView)
                         {
-                            plView = (ListView)yVariable;
-
-                            return plView;
+                            return (ListView)panelControl;
                         }
                     }
                 }
