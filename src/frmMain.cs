@@ -126,8 +126,6 @@ namespace D_Manager
 		{
 			using (frmReadDrive fReadDrive = new frmReadDrive(db.DataSet, null, cfg))
 			{
-				// FilterCheck reads Owner.Name.
-				fReadDrive.Owner = this;
 				return fReadDrive.DataSet_AddDirectries(DiscNumber, Path, Level);
 			}
 		}

@@ -486,7 +486,6 @@ namespace D_Manager
 		{
 			try
 			{
-				string Name = Owner.Name;
 				// A path ending in a half-width or full-width space gets a trailing backslash
 				// before the attribute lookup. Without it, the trailing space would be lost and
 				// the lookup would fail.
@@ -647,19 +646,19 @@ namespace D_Manager
 								// 0, 1 and 4 give 5. The table is scanned once per added row, so
 								// the cost grows with the number of files already on the disc.
 								DataRow[] rowsTmp = dsDataSet.Tables["ファイル"].Select("ディスク番号=" + DiscNumber);
-								long addDiscNum = 0, addFileNum;
+								long newFileNum = 0, fileNum;
 								if (rowsTmp.Length > 0)
 								{
 									for (int i = 0; i < rowsTmp.Length; i++)
 									{
-										long.TryParse(rowsTmp[i]["ファイル番号"].ToString(), out addFileNum);
-										if (addDiscNum <= addFileNum)
-											addDiscNum = addFileNum + 1;
+										long.TryParse(rowsTmp[i]["ファイル番号"].ToString(), out fileNum);
+										if (newFileNum <= fileNum)
+											newFileNum = fileNum + 1;
 									}
 								}
 								else
 								{
-									addDiscNum = 0;
+									newFileNum = 0;
 								}
 
 								DataRow[] dRows = dsDataSet.Tables["ディスク"].Select("ディスク番号=" + DiscNumber);
@@ -670,7 +669,7 @@ namespace D_Manager
 								dRow["ディスク名"] = dRows[0]["ディスク名"];
 								dRow["カテゴリ"] = dRows[0]["カテゴリ"];
 								dRow["ディスク番号"] = DiscNumber;
-								dRow["ファイル番号"] = addDiscNum;
+								dRow["ファイル番号"] = newFileNum;
 
 								dRow["ファイル名"] = di.Name;
 								dRow["種類"] = "フォルダ";
@@ -719,19 +718,19 @@ namespace D_Manager
 						DataRow dRow = dsDataSet.Tables["ファイル"].NewRow();
 
 						DataRow[] rowsTmp = dsDataSet.Tables["ファイル"].Select("ディスク番号=" + DiscNumber);
-						long addDiscNum = 0, addFileNum;
+						long newFileNum = 0, fileNum;
 						if (rowsTmp.Length > 0)
 						{
 							for (int i = 0; i < rowsTmp.Length; i++)
 							{
-								long.TryParse(rowsTmp[i]["ファイル番号"].ToString(), out addFileNum);
-								if (addDiscNum <= addFileNum)
-									addDiscNum = addFileNum + 1;
+								long.TryParse(rowsTmp[i]["ファイル番号"].ToString(), out fileNum);
+								if (newFileNum <= fileNum)
+									newFileNum = fileNum + 1;
 							}
 						}
 						else
 						{
-							addDiscNum = 0;
+							newFileNum = 0;
 						}
 
 						DataRow[] dRows = dsDataSet.Tables["ディスク"].Select("ディスク番号=" + DiscNumber);
@@ -739,7 +738,7 @@ namespace D_Manager
 						dRow["ディスク名"] = dRows[0]["ディスク名"];
 						dRow["カテゴリ"] = dRows[0]["カテゴリ"];
 						dRow["ディスク番号"] = DiscNumber;
-						dRow["ファイル番号"] = addDiscNum;
+						dRow["ファイル番号"] = newFileNum;
 
 						dRow["ファイル名"] = fi.Name;
 						dRow["種類"] = GetFileExt(fi.Name);
