@@ -9,8 +9,6 @@ using System.Text.RegularExpressions;
 
 using System.IO;
 
-using System.Data.OleDb;
-
 namespace D_Manager
 {
     public class frmImportTextFile : System.Windows.Forms.Form
@@ -336,7 +334,7 @@ namespace D_Manager
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "外部データの取り込み";
-            this.Load += new System.EventHandler(this.frmReadExcelData_Load);
+            this.Load += new System.EventHandler(this.frmImportTextFile_Load);
             this.tabControl1.ResumeLayout(false);
             this.cmsTabMenu.ResumeLayout(false);
             this.cmsListView_SelectedItem.ResumeLayout(false);
@@ -636,35 +634,35 @@ namespace D_Manager
                             if (TrackNumber.Length == 2 &&
                                 Regex.IsMatch(TrackNumber[1], @"^[0-9]+$"))
                             {
-                                long tmpDiscID;
-                                if (long.TryParse(TrackNumber[1], out tmpDiscID))
+                                long tmpTrack;
+                                if (long.TryParse(TrackNumber[1], out tmpTrack))
                                 {
                                     DataRow[] arrDrDisc = tblDisc.Select("カテゴリ='" + curCategory + "'", "トラック番号 DESC");
                                     long tmpTrackNumber;
                                     if (arrDrDisc.Length > 0 && long.TryParse(arrDrDisc[0]["トラック番号"].ToString(), out tmpTrackNumber))
                                     {
-                                        if (tmpDiscID <= tmpTrackNumber)
+                                        if (tmpTrack <= tmpTrackNumber)
                                         {
-                                            tmpDiscID = tmpTrackNumber + 1;
+                                            tmpTrack = tmpTrackNumber + 1;
                                         }
                                     }
                                     else if (arrDrDisc.Length > 0)
                                     {
-                                        tmpDiscID++;
+                                        tmpTrack++;
                                     }
                                 }
 
                                 //現在登録しているディスクから見つかった空いているトラック番号を登録
-                                curTrack = tmpDiscID;
+                                curTrack = tmpTrack;
                             }
                             else if (TrackNumber.Length == 1 &&
                                 Regex.IsMatch(TrackNumber[0], @"^[0-9]+$"))
                             {
                                 //数字のみで行が構成されていた場合は、
                                 //そのデータをトラック番号として登録する
-                                long tmpDiscID;
+                                long tmpTrack;
 
-                                if (long.TryParse(TrackNumber[0], out tmpDiscID))
+                                if (long.TryParse(TrackNumber[0], out tmpTrack))
                                 {
                                     DataRow[] arrDrDisc = tblDisc.Select("カテゴリ='" + curCategory + "'", "トラック番号 DESC");
 
@@ -672,19 +670,19 @@ namespace D_Manager
                                     long tmpTrackNumber;
                                     if (arrDrDisc.Length > 0 && long.TryParse(arrDrDisc[0]["トラック番号"].ToString(), out tmpTrackNumber))
                                     {
-                                        if (tmpDiscID <= tmpTrackNumber)
+                                        if (tmpTrack <= tmpTrackNumber)
                                         {
-                                            tmpDiscID = tmpTrackNumber + 1;
+                                            tmpTrack = tmpTrackNumber + 1;
                                         }
                                     }
                                     else if (arrDrDisc.Length > 0)
                                     {
-                                        tmpDiscID++;
+                                        tmpTrack++;
                                     }
                                 }
 
                                 //現在登録しているディスクから見つかった空いているトラック番号を登録
-                                curTrack = tmpDiscID;
+                                curTrack = tmpTrack;
                             }
 
 
@@ -758,9 +756,7 @@ namespace D_Manager
                         {
                             curFileName = CheckStrFormat(lview.Items[k].Text);
 
-                            //情報管理用に文字列をコピー
-                            string strFileNameForTag = curFileName;
-                            string FileTags = ExtractionTag(strFileNameForTag);
+                            string FileTags = ExtractionTag(curFileName);
 
                             //カレントディスクのファイル番号最大値を取得
                             DataRow[] dataRow = tblFile.Select("ディスク番号=" + drCurDisc["ディスク番号"].ToString());
@@ -862,7 +858,7 @@ namespace D_Manager
         /// The first category, if any, is preselected, so the category box is not empty when
         /// categories exist.
         /// </summary>
-        private void frmReadExcelData_Load(object sender, EventArgs e)
+        private void frmImportTextFile_Load(object sender, EventArgs e)
         {
             //フォームに渡されたカテゴリ名を登録
             for (int i = 0; i < CategoryList.GetLength(0); i++)
@@ -957,20 +953,20 @@ namespace D_Manager
 
         private void ディスクファイルToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ListView Item = ((ListView)tabControl1.SelectedTab.Controls["lView"]);
+            ListView lview = (ListView)tabControl1.SelectedTab.Controls["lView"];
 
-            for (int i = 0; i < Item.SelectedItems.Count; i++)
+            for (int i = 0; i < lview.SelectedItems.Count; i++)
             {
                 // Row 0 is skipped, so the first row always stays a disc.
-                if (Item.SelectedItems[i].Index != 0)
+                if (lview.SelectedItems[i].Index != 0)
                 {
-                    if (Item.SelectedItems[i].BackColor != DiscColor)
+                    if (lview.SelectedItems[i].BackColor != DiscColor)
                     {
-                        Item.SelectedItems[i].BackColor = DiscColor;
+                        lview.SelectedItems[i].BackColor = DiscColor;
                     }
                     else
                     {
-                        Item.SelectedItems[i].BackColor = FileColor;
+                        lview.SelectedItems[i].BackColor = FileColor;
                     }
                 }
             }
