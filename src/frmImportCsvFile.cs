@@ -231,7 +231,6 @@ namespace D_Manager
 						ListViewItem lvi = new ListViewItem();
 						lvi.Text = vals[0];
 						
-						DataRow r = tblDisc.NewRow();
 						for (i = 0; i < fieldName.GetLength(0); i++) {
 							// Column 0 goes into the item text, so only columns from index 1
 							// become sub-items, those the table lacks too, so that sub-items stay
@@ -413,12 +412,9 @@ namespace D_Manager
 								case "カテゴリ":
 									if (lvi.SubItems[i].Text != "") {
 										r[clm] = lvi.SubItems[i].Text;
-										bool isCategoryAdded = false;
 										// Each new category is recorded only once, so the owner
 										// can read the full list through AddedCategory afterwards.
-										if(aryCategory.Contains(lvi.SubItems[i].Text))
-											isCategoryAdded = true;
-										if (isCategoryAdded == false)
+										if (!aryCategory.Contains(lvi.SubItems[i].Text))
 											aryCategory.Add(lvi.SubItems[i].Text);
 									} else {
 										// A row with an empty category is never added, but its
@@ -481,8 +477,8 @@ namespace D_Manager
 				pBar.Maximum = lView.Items.Count;
 				
 				bool isAskNotAddedDisc = false;
-				bool isAskExistsDisc = false;
-				bool isExistsDisc = true;
+				bool isAskExistsFile = false;
+				bool isRenumberFile = true;
 				
 				foreach (ListViewItem lvi in lView.Items) {
 					string[] skey = new string[2];
@@ -530,28 +526,28 @@ namespace D_Manager
 											// After "apply to later files" is chosen, the last Yes
 											// or No answer decides every later duplicate: renumber
 											// after Yes, skip after No.
-											if (isAskExistsDisc == true && isExistsDisc == true) {
+											if (isAskExistsFile == true && isRenumberFile == true) {
 												r[clm] = GetNewNumber("ファイル番号");
 												isExistsFileNum = false;
-											} else if (isAskExistsDisc == false) {
+											} else if (isAskExistsFile == false) {
 												DialogResult dlgRslt = MessageBox.Show("ファイル番号\""+skey[1]+"\"は、既にこのディスクで登録されています。\n\n新しくファイル番号を付与して処理を続けますか？\nいいえ を選択すると、このファイルを登録しないで処理を続行します。", "報告",
 																					   MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation);
 												switch (dlgRslt) {
 													case DialogResult.Yes:
 														r[clm] = GetNewNumber("ファイル番号");
-														isExistsDisc = true;
+														isRenumberFile = true;
 														isExistsFileNum = false;
 														break;
 													case DialogResult.No:
-														isExistsDisc = false;
+														isRenumberFile = false;
 														break;
 													case DialogResult.Cancel:
 														return false;
 												}
 												if(MessageBox.Show("以降のファイルも同じように処理しますか？","確認",MessageBoxButtons.YesNo,MessageBoxIcon.Question) == DialogResult.Yes)
-													isAskExistsDisc = true;
+													isAskExistsFile = true;
 												else
-													isAskExistsDisc = false;
+													isAskExistsFile = false;
 											}
 										} else {
 											r[clm] = lvi.SubItems[i].Text;
