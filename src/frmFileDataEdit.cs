@@ -67,9 +67,7 @@ namespace D_Manager
 			this.cfg = cfg;
 			blAdd = false;
 
-			aryFile = new string[aryFileList.GetLength(0), 2];
-			// The array allocated above is replaced by the caller's array, which is shared and not
-			// copied.
+			// The caller's array is shared, not copied.
 			aryFile = aryFileList;
 		}
 
@@ -315,21 +313,21 @@ namespace D_Manager
 				if (blAdd == true)
 				{
 					string DiscNumber = aryFile[0, 0];
-					DataRow[] drDisc = dsDataSet.Tables["ファイル"].Select("ディスク番号=" + DiscNumber);
+					DataRow[] drFile = dsDataSet.Tables["ファイル"].Select("ディスク番号=" + DiscNumber);
 
 					long MaxNumber;
-					if (drDisc.Length > 0)
+					if (drFile.Length > 0)
 					{
-						long.TryParse(drDisc[0]["ファイル番号"].ToString(), out MaxNumber);
-						for (int I = 0; I < drDisc.Length; I++)
+						long.TryParse(drFile[0]["ファイル番号"].ToString(), out MaxNumber);
+						for (int I = 0; I < drFile.Length; I++)
 						{
-							long DiscNumberCompare;
-							long.TryParse(drDisc[I]["ファイル番号"].ToString(), out DiscNumberCompare);
+							long FileNumberCompare;
+							long.TryParse(drFile[I]["ファイル番号"].ToString(), out FileNumberCompare);
 							//最大ファイル番号の取得
-							if (MaxNumber <= DiscNumberCompare)
+							if (MaxNumber <= FileNumberCompare)
 							{
 								// Worked example: numbers 0, 1, 2 give 3 as the new file number.
-								MaxNumber = DiscNumberCompare + 1;
+								MaxNumber = FileNumberCompare + 1;
 							}
 						}
 					}
