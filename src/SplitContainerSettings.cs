@@ -117,10 +117,10 @@ namespace D_Manager
         /// スプリットコンテナー設定情報をリストに追加する
         /// </summary>
         /// <param name="Name">カテゴリ名</param>
-        /// <param name="SplitterDisctance">分割幅</param>
-        public void Add(string Name, int SplitterDisctance)
+        /// <param name="SplitterDistance">分割幅</param>
+        public void Add(string Name, int SplitterDistance)
         {
-            scList.Add(new scData(Name, SplitterDisctance));
+            scList.Add(new scData(Name, SplitterDistance));
         }
         /// <summary>
         /// スプリットコンテナー設定情報をリストの重複要素を上書きする
@@ -175,7 +175,7 @@ namespace D_Manager
         /// 分割幅を取得する
         /// </summary>
         /// <param name="Name">カテゴリ名</param>
-        public int GetSplitterDisctance(string Name)
+        public int GetSplitterDistance(string Name)
         {
             // -1 means either a missing name or a stored distance of -1, and callers cannot tell
             // the two apart.

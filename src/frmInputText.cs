@@ -57,7 +57,7 @@ namespace D_Manager
 			this.ShowIcon = false;
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-			this.Load += new System.EventHandler(this.frmInputCategory_Load);
+			this.Load += new System.EventHandler(this.frmInputText_Load);
 			this.ResumeLayout(false);
 			this.PerformLayout();
 
@@ -129,7 +129,7 @@ namespace D_Manager
 			}
 		}
 		
-		void frmInputCategory_Load(object sender, EventArgs e)
+		void frmInputText_Load(object sender, EventArgs e)
 		{
 			this.Text = Caption;
 			label1.Text = this.Caption;

@@ -231,7 +231,7 @@ namespace D_Manager
             this.btnDiscListView_DisplayColumns_Up.TabIndex = 4;
             this.btnDiscListView_DisplayColumns_Up.Text = "↑";
             this.btnDiscListView_DisplayColumns_Up.UseVisualStyleBackColor = true;
-            this.btnDiscListView_DisplayColumns_Up.Click += new System.EventHandler(this.btnDiscListView_DisplayColumns_Up_Click_1);
+            this.btnDiscListView_DisplayColumns_Up.Click += new System.EventHandler(this.btnDiscListView_DisplayColumns_Up_Click);
             // 
             // groupBox2
             // 

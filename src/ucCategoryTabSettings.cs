@@ -371,7 +371,7 @@ namespace D_Manager
         /// <summary>
         /// Moving an item up changes its position in the column order that UpdateSettings saves.
         /// </summary>
-        private void btnDiscListView_DisplayColumns_Up_Click_1(object sender, EventArgs e)
+        private void btnDiscListView_DisplayColumns_Up_Click(object sender, EventArgs e)
         {
             if (this.clDiscListView_DisplayColumns.SelectedItem != null)
             {
@@ -381,7 +381,7 @@ namespace D_Manager
                     // Both check states are read before the texts are swapped. They are then set
                     // again crosswise so each state stays with its column name.
                     CheckState motoState = this.clDiscListView_DisplayColumns.GetItemCheckState(motoIndex);
-                    CheckState yangaState = this.clDiscListView_DisplayColumns.GetItemCheckState(motoIndex - 1);
+                    CheckState neighborState = this.clDiscListView_DisplayColumns.GetItemCheckState(motoIndex - 1);
 
                     string s = this.clDiscListView_DisplayColumns.Items[motoIndex].ToString();
                     this.clDiscListView_DisplayColumns.Items[motoIndex] = this.clDiscListView_DisplayColumns.Items[motoIndex - 1];
@@ -390,7 +390,7 @@ namespace D_Manager
                     // same column.
                     this.clDiscListView_DisplayColumns.SelectedItem = this.clDiscListView_DisplayColumns.Items[motoIndex - 1];
 
-                    this.clDiscListView_DisplayColumns.SetItemCheckState(motoIndex, yangaState);
+                    this.clDiscListView_DisplayColumns.SetItemCheckState(motoIndex, neighborState);
                     this.clDiscListView_DisplayColumns.SetItemCheckState(motoIndex - 1, motoState);
                 }
             }
@@ -407,14 +407,14 @@ namespace D_Manager
                     // Both check states are captured first and swapped after the texts, so each
                     // state stays with its column name.
                     CheckState motoState = this.clDiscListView_DisplayColumns.GetItemCheckState(motoIndex);
-                    CheckState yangaState = this.clDiscListView_DisplayColumns.GetItemCheckState(motoIndex + 1);
+                    CheckState neighborState = this.clDiscListView_DisplayColumns.GetItemCheckState(motoIndex + 1);
 
                     string s = this.clDiscListView_DisplayColumns.Items[motoIndex].ToString();
                     this.clDiscListView_DisplayColumns.Items[motoIndex] = this.clDiscListView_DisplayColumns.Items[motoIndex + 1];
                     this.clDiscListView_DisplayColumns.Items[motoIndex + 1] = s;
                     this.clDiscListView_DisplayColumns.SelectedItem = this.clDiscListView_DisplayColumns.Items[motoIndex + 1];
 
-                    this.clDiscListView_DisplayColumns.SetItemCheckState(motoIndex, yangaState);
+                    this.clDiscListView_DisplayColumns.SetItemCheckState(motoIndex, neighborState);
                     this.clDiscListView_DisplayColumns.SetItemCheckState(motoIndex + 1, motoState);
                 }
             }
@@ -473,14 +473,14 @@ namespace D_Manager
                     // Both check states are read before the swap and then set again crosswise, so
                     // each state stays with its column name.
                     CheckState motoState = this.clFileListView_DisplayColumns.GetItemCheckState(motoIndex);
-                    CheckState yangaState = this.clFileListView_DisplayColumns.GetItemCheckState(motoIndex - 1);
+                    CheckState neighborState = this.clFileListView_DisplayColumns.GetItemCheckState(motoIndex - 1);
 
                     string s = this.clFileListView_DisplayColumns.Items[motoIndex].ToString();
                     this.clFileListView_DisplayColumns.Items[motoIndex] = this.clFileListView_DisplayColumns.Items[motoIndex - 1];
                     this.clFileListView_DisplayColumns.Items[motoIndex - 1] = s;
                     this.clFileListView_DisplayColumns.SelectedItem = this.clFileListView_DisplayColumns.Items[motoIndex - 1];
 
-                    this.clFileListView_DisplayColumns.SetItemCheckState(motoIndex, yangaState);
+                    this.clFileListView_DisplayColumns.SetItemCheckState(motoIndex, neighborState);
                     this.clFileListView_DisplayColumns.SetItemCheckState(motoIndex - 1, motoState);
                 }
             }
@@ -497,14 +497,14 @@ namespace D_Manager
                 if (motoIndex < this.clFileListView_DisplayColumns.Items.Count - 1)
                 {
                     CheckState motoState = this.clFileListView_DisplayColumns.GetItemCheckState(motoIndex);
-                    CheckState yangaState = this.clFileListView_DisplayColumns.GetItemCheckState(motoIndex + 1);
+                    CheckState neighborState = this.clFileListView_DisplayColumns.GetItemCheckState(motoIndex + 1);
 
                     string s = this.clFileListView_DisplayColumns.Items[motoIndex].ToString();
                     this.clFileListView_DisplayColumns.Items[motoIndex] = this.clFileListView_DisplayColumns.Items[motoIndex + 1];
                     this.clFileListView_DisplayColumns.Items[motoIndex + 1] = s;
                     this.clFileListView_DisplayColumns.SelectedItem = this.clFileListView_DisplayColumns.Items[motoIndex + 1];
 
-                    this.clFileListView_DisplayColumns.SetItemCheckState(motoIndex, yangaState);
+                    this.clFileListView_DisplayColumns.SetItemCheckState(motoIndex, neighborState);
                     this.clFileListView_DisplayColumns.SetItemCheckState(motoIndex + 1, motoState);
                 }
             }

@@ -49,7 +49,7 @@ namespace D_Manager
             this.chkBoxReadSubDirectory.Checked = cfg.ReadSubDirectory;
             // The NumericUpDown has no Minimum or Maximum set, so its range is 0 to 100. A stored
             // level outside that range makes this assignment throw ArgumentOutOfRangeException.
-            this.nudReadSubDirectory.Value      = (decimal)cfg.ReadSubDirectoryLevel;
+            this.nudReadSubDirectory.Value      = cfg.ReadSubDirectoryLevel;
             foreach(string path in cfg.ReadFolder)
             {
                 this.lbReadFolderList.Items.Add(path);
@@ -82,13 +82,13 @@ namespace D_Manager
             cfg.FilterOfFileRead_FileExtension = this.chkBoxIgnoreFileExtension.Checked;
             // The text is split on spaces and empty entries are dropped. For example, " txt  bak "
             // becomes ["txt", "bak"]. This matches the space-joined text built in Initialization.
-            string[] tekst = this.tboxIgnoreFileExtension.Text.Split(" ".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+            string[] extensions = this.tboxIgnoreFileExtension.Text.Split(" ".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
             // The list is cleared and refilled in place, not replaced. Anything else holding this
             // list sees the new contents.
             cfg.FilterOfFileRead_FileExtensionList.RemoveRange(0,cfg.FilterOfFileRead_FileExtensionList.Count);
-            for (int i = 0; i<tekst.GetLength(0); i++)
+            for (int i = 0; i<extensions.GetLength(0); i++)
             {
-                cfg.FilterOfFileRead_FileExtensionList.Add(tekst[i]);
+                cfg.FilterOfFileRead_FileExtensionList.Add(extensions[i]);
             }
             cfg.ReadSubDirectory      = this.chkBoxReadSubDirectory.Checked;
             cfg.ReadSubDirectoryLevel = (int)nudReadSubDirectory.Value;

@@ -458,30 +458,29 @@ namespace D_Manager
         }
         public void UpdateSettings()
         {
-            tpData cfgData = data;
-            cfgData.Enabled = chkBoxEnabled.Checked;
-            for (int i = 0; i < cfgData.ListViewSettings.Count; i++)
+            data.Enabled = chkBoxEnabled.Checked;
+            for (int i = 0; i < data.ListViewSettings.Count; i++)
             {
-                cfgData.ListViewSettings[i].PutToolTipOfFileInfo = chkbox_PutToolTip.Checked;
+                data.ListViewSettings[i].PutToolTipOfFileInfo = chkbox_PutToolTip.Checked;
             }
-            cfgData.TreeViewSettings["検索"].Font = lblTreeView_FontSample.Font;
-            cfgData.TreeViewSettings["検索"].FontColor = lblTreeView_FontSample.ForeColor;
+            data.TreeViewSettings["検索"].Font = lblTreeView_FontSample.Font;
+            data.TreeViewSettings["検索"].FontColor = lblTreeView_FontSample.ForeColor;
 
-            cfgData.ListViewSettings["検索"].GridLines = chkboxListView_EnableGridLines.Checked;
-            cfgData.ListViewSettings["検索"].Font = lblListView_FontSample.Font;
-            cfgData.ListViewSettings["検索"].FontColor = lblListView_FontSample.ForeColor;
-            cfgData.ListViewSettings["検索"].ChangeRowColor = chkboxListView_ChangeRowsColor.Checked;
-            cfgData.ListViewSettings["検索"].OddRowColor = lblListView_OddColorSample.BackColor;
-            cfgData.ListViewSettings["検索"].EvenRowColor = lblListView_EvenColorSample.BackColor;
+            data.ListViewSettings["検索"].GridLines = chkboxListView_EnableGridLines.Checked;
+            data.ListViewSettings["検索"].Font = lblListView_FontSample.Font;
+            data.ListViewSettings["検索"].FontColor = lblListView_FontSample.ForeColor;
+            data.ListViewSettings["検索"].ChangeRowColor = chkboxListView_ChangeRowsColor.Checked;
+            data.ListViewSettings["検索"].OddRowColor = lblListView_OddColorSample.BackColor;
+            data.ListViewSettings["検索"].EvenRowColor = lblListView_EvenColorSample.BackColor;
             ColumnList cListData = new ColumnList();
             if (searchListView_checkedColumns != null)
             {
                 foreach (String colName in searchListView_checkedColumns)
                 {
-                    int index = cfgData.ListViewSettings["検索"].ColumnList.IndexOf(colName);
+                    int index = data.ListViewSettings["検索"].ColumnList.IndexOf(colName);
                     if (index >= 0)
                     {
-                        cListData.Add(cfgData.ListViewSettings["検索"].ColumnList[colName]);
+                        cListData.Add(data.ListViewSettings["検索"].ColumnList[colName]);
                     }
                     else
                     {
@@ -489,25 +488,25 @@ namespace D_Manager
                     }
                 }
             }
-            int ind = cfgData.ListViewSettings["検索"].ColumnList.IndexOf("ディスク名");
+            int ind = data.ListViewSettings["検索"].ColumnList.IndexOf("ディスク名");
             if (ind >= 0)
             {
-                cListData.Insert(0, cfgData.ListViewSettings["検索"].ColumnList["ディスク名"]);
+                cListData.Insert(0, data.ListViewSettings["検索"].ColumnList["ディスク名"]);
             }
             else
             {
                 cListData.Insert(0, new colData("ディスク名"));
             }
-            ind = cfgData.ListViewSettings["検索"].ColumnList.IndexOf("ファイル名");
+            ind = data.ListViewSettings["検索"].ColumnList.IndexOf("ファイル名");
             if (ind >= 0)
             {
-                cListData.Insert(1, cfgData.ListViewSettings["検索"].ColumnList["ファイル名"]);
+                cListData.Insert(1, data.ListViewSettings["検索"].ColumnList["ファイル名"]);
             }
             else
             {
                 cListData.Insert(1, new colData("ファイル名"));
             }
-            cfgData.ListViewSettings["検索"].ColumnList = cListData;
+            data.ListViewSettings["検索"].ColumnList = cListData;
         }
 
         public ucSearchTabSettings(SettingData Settings, String CategoryName)
