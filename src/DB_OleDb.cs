@@ -131,9 +131,9 @@ namespace D_Manager
             // result.
             if (dsDataSet.Tables[TableName] == null) return null;
 
-            int Kazu = dsDataSet.Tables[TableName].Columns.Count;
-            string[] Result = new string[Kazu];
-            for (int i = 0; i < Kazu; i++)
+            int FieldCount = dsDataSet.Tables[TableName].Columns.Count;
+            string[] Result = new string[FieldCount];
+            for (int i = 0; i < FieldCount; i++)
             {
                 Result[i]
                     = dsDataSet.Tables[TableName].Columns[i].ToString();
@@ -165,7 +165,6 @@ namespace D_Manager
                 foreach (DataTable dt in dsDataSet.Tables)
                 {
                     // Deleteコマンドを作る
-                    strSql = "";
                     strSql = "DELETE FROM " + QuoteName(dt.TableName) + " WHERE ";
                     // PrimaryKey取得。
                     if (dt.PrimaryKey.Length > 0)
