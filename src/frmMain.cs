@@ -126,7 +126,7 @@ namespace D_Manager
 		{
 			using (frmReadDrive fReadDrive = new frmReadDrive(db.DataSet, null, cfg))
 			{
-				return fReadDrive.DataSet_AddDirectries(DiscNumber, Path, Level);
+				return fReadDrive.DataSet_AddDirectories(DiscNumber, Path, Level);
 			}
 		}
 

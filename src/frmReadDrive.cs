@@ -541,7 +541,7 @@ namespace D_Manager
 		{
 			try
 			{
-				StringBuilder Direcories = new StringBuilder();
+				StringBuilder Directories = new StringBuilder();
 
 				if (Path == "")
 					return null;
@@ -568,18 +568,18 @@ namespace D_Manager
 								// as they are.
 								for (int i = 0; i < cfg.ProhibitCharacter.GetLength(0); i++) 
 									dirName = dirName.Replace(cfg.ProhibitCharacter[i], "");
-								Direcories.Append(dirName + System.Environment.NewLine);
+								Directories.Append(dirName + System.Environment.NewLine);
 							}
 
 							//再帰処理を行う
-							Direcories.Append(GetDirectories(dirPath, Level - 1));
+							Directories.Append(GetDirectories(dirPath, Level - 1));
 						}
 						// Files of the current folder are listed after all of its subfolders'
 						// output.
-						Direcories.Append(GetFiles(Path));
+						Directories.Append(GetFiles(Path));
 					}
 				}
-				return Direcories.ToString();
+				return Directories.ToString();
 			}
 			catch (Exception ex)
 			{
@@ -619,7 +619,7 @@ namespace D_Manager
 		/// <param name="Path">ドライブパス</param>
 		/// <param name="Level">掘下げ階層のレベル</param>
 		/// <param name="DiscNumber">ディスク番号</param>
-		internal bool DataSet_AddDirectries(long DiscNumber, string Path, int Level)
+		internal bool DataSet_AddDirectories(long DiscNumber, string Path, int Level)
 		{
 			try
 			{
@@ -679,7 +679,7 @@ namespace D_Manager
 							}
 							
 							//再帰処理を行う
-							DataSet_AddDirectries(DiscNumber, dirPath, Level - 1);
+							DataSet_AddDirectories(DiscNumber, dirPath, Level - 1);
 						}
 
 						//ファイル追加
@@ -821,11 +821,11 @@ namespace D_Manager
 							
 							if (cfg.ReadSubDirectory)
 							{
-								DataSet_AddDirectries(DiscNumber, Path, cfg.ReadSubDirectoryLevel);//指定したフォルダを読み込む
+								DataSet_AddDirectories(DiscNumber, Path, cfg.ReadSubDirectoryLevel);//指定したフォルダを読み込む
 							}
 							else
 							{
-								DataSet_AddDirectries(DiscNumber, Path, 1);//親フォルダだけ
+								DataSet_AddDirectories(DiscNumber, Path, 1);//親フォルダだけ
 							}
 							return true;
 					}
@@ -914,11 +914,11 @@ namespace D_Manager
 				//指定したフォルダ以下を追加する
 				if (cfg.ReadSubDirectory)
 				{
-					DataSet_AddDirectries(DiscNumber, Path, cfg.ReadSubDirectoryLevel);//指定したフォルダを読み込む
+					DataSet_AddDirectories(DiscNumber, Path, cfg.ReadSubDirectoryLevel);//指定したフォルダを読み込む
 				}
 				else
 				{
-					DataSet_AddDirectries(DiscNumber, Path, 1);//親フォルダだけ
+					DataSet_AddDirectories(DiscNumber, Path, 1);//親フォルダだけ
 				}
 
 				addedList.Add(dRow);
